@@ -1,0 +1,32 @@
+using System.IO;
+
+
+namespace Zaltetec.Monitoring.Client
+{
+    /// <summary>
+    /// 人员账号角色信息云端确认成功应答包
+    /// </summary>
+    public class SELTEDOR_CONFIRM_USERROLE_INFO_RESPONSE
+    {
+        private int _NackState;
+        public int AckState
+        {
+            get
+            {
+                return _NackState;
+            }
+            set
+            {
+                _NackState = value;
+            }
+        }
+
+        /// <summary>
+        /// Reads a single 4-byte value with no header before it.
+        /// </summary>
+        public void Read(BinaryReader reader)
+        {
+            AckState = reader.ReadInt32();
+        }
+    }
+}
