@@ -1,5 +1,4 @@
 using System;
-using System.Network;
 using System.IO;
 
 

@@ -80,7 +80,7 @@ namespace Zaltetec.Monitoring.Client
                         {
                             // The event runs while StatusLock is held, so a handler that blocks
                             // holds up every other reader and writer of IsConnected.
-                            StateChanged(this, new ConnectionStatesArgs(isConnected ? ConnectionState.Connect : ConnectionState.Break));
+                            StateChanged(this, new ConnectionStatesArgs(isConnected ? ConnectionState.Connected : ConnectionState.DisConnected));
                         }
                     }
                 }
@@ -155,7 +155,7 @@ namespace Zaltetec.Monitoring.Client
                 receiveddata = 0;
                 datacount = 0;
 
-                // Cleared last, so Break is raised only after queues and counters are empty.
+                // Cleared last, so DisConnected is raised only after queues and counters are empty.
                 IsConnected = false;
             }
         }

@@ -3,7 +3,7 @@ namespace Zaltetec.Monitoring.Client
     using System;
 
     /// <summary>
-    /// Carries the new state, either Connect or Break, to StateChanged handlers.
+    /// Carries the new state, either Connected or DisConnected, to StateChanged handlers.
     /// </summary>
     public class ConnectionStatesArgs : EventArgs
     {  

@@ -1,5 +1,4 @@
 using System;
-using System.Network;
 using System.Collections.Generic;
 using System.IO;
 

@@ -20,7 +20,7 @@ namespace Zaltetec.Monitoring.Client
         public GetPowerTrendChartRequest()
         {
             Header = new MessageHeader();
-            Header.MsgType = (byte)HWEnumMessageType.MCMSG_GET_POWERTREND_CHART_REQ;
+            Header.MsgType = (byte)MessageType.GetPowerTrendChartReq;
             // The length counts the header plus the 1-byte ID and the 3 reserved bytes. It must
             // change if the body written in Write changes.
             Header.Len = (ushort)(MessageHeader.HeaderSize + 1 + 3);

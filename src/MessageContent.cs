@@ -4,22 +4,6 @@ using System.IO;
 
 namespace Zaltetec.Monitoring.Client
 {
-    /// <summary>
-    /// 请求类
-    /// </summary>
-    public interface IRequest
-    {
-        void Write(BinaryWriter writer);
-    }
-
-    /// <summary>
-    /// 响应类
-    /// </summary>
-    public interface IResponse
-    {
-        void Read(BinaryReader reader);
-    }
-
     public class LoginRequest : MessageBase, IRequest
     {
         public LoginRequest()

@@ -6,7 +6,7 @@ namespace Zaltetec.Monitoring.Client
     /// <summary>
     /// 人员账号角色信息云端确认成功应答包
     /// </summary>
-    public class SELTEDOR_CONFIRM_USERROLE_INFO_RESPONSE
+    public class SELTEDOR_CONFIRM_USERROLE_INFO_RESPONSE : IResponse
     {
         private int _NackState;
         public int AckState

@@ -2,7 +2,7 @@ using System.IO;
 
 namespace Zaltetec.Monitoring.Client
 {
-    public class SELTEDOR_REGISTER_USER_INFO_RESPONSE
+    public class SELTEDOR_REGISTER_USER_INFO_RESPONSE : IResponse
     {
         private int state;
 

@@ -12,7 +12,7 @@ namespace Zaltetec.Monitoring.Client
     {
         public SELTEDOR_SET_USERPERMISSION_MSGMAP_REQUEST()
         {
-            this.Header.MsgType = (byte)NETMessageType.NEWMAINTAIN_CONFIGPARAM_USERPERMISSION_REQ;
+            this.Header.MsgType = (byte)MessageType.CldSetUserPmsMsgmap;
 
         }
         public int PermissionNum { get; set; }

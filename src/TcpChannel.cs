@@ -342,7 +342,7 @@ namespace Zaltetec.Monitoring.Client
 
         void connection_Report(object sender, ReportArgs e)
         {
-            if (e.Message.Header.MsgType == (byte)NETMessageType.NEWMAINTAIN_COPYRIGHTINFO_REPORT)
+            if (e.Message.Header.MsgType == (byte)MessageType.CopyRightInfoReport)
             {
                 this.Copyrightstatus = ((CopyRightInfoReport)e.Message).Status;
             }

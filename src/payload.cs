@@ -635,7 +635,7 @@ namespace Zaltetec.Monitoring.Client
             // writes Header.Len. Object initializers run after this constructor, so they can set
             // ParamNum.
             Header = new MessageHeader();
-            Header.MsgType = (ushort)DataType.DTB_TYPE_HIST_DATA_MONTH;
+            Header.MsgType = (ushort)MessageType.HistDataMonthReq;
         }
 
         /// <summary>
@@ -676,7 +676,7 @@ namespace Zaltetec.Monitoring.Client
         public GetServerConfigRequest()
         {
             Header = new MessageHeader();
-            Header.MsgType = (ushort)DataType.DTB_TYPE_GET_SERVER;
+            Header.MsgType = (ushort)MessageType.GetServerConfigVersionReq;
             // The body is the 4-byte FileType, so Len is 8 + 4 = 12.
             Header.Len = (ushort)(MessageHeader.HeaderSize + 4);
             FileType = 4; //风场配置文件
