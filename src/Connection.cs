@@ -316,6 +316,15 @@ namespace Zaltetec.Monitoring.Client
         private void SendMessage(WriteOperation wo)
         {
             var messagebytes = MessageToByte(wo.MessageBody);
+            // Registered before the bytes are written, so a reply that is parsed at once finds its
+            // entry.
+            lock (this.sendedRequestsQueue)
+            {
+                MessageBase mb = wo.MessageBody as MessageBase;
+                // Dictionary.Add throws on a duplicate IdentifyCode; the exception reaches
+                // WriteQueuedMessages, which cleans up the connection.
+                this.sendedRequestsQueue.Add(mb.Header.IdentifyCode, wo);
+            }
             try
             {
                 lock (this.socketlock)
@@ -330,16 +339,6 @@ namespace Zaltetec.Monitoring.Client
                 SingletonLogger.Instance.Debug(e.StackTrace);
                 wo.Complete(null);
                 return;
-            }
-
-            // Registered only after the bytes are flushed; a reply that is parsed before this
-            // point finds no entry.
-            lock (this.sendedRequestsQueue)
-            {
-                MessageBase mb = wo.MessageBody as MessageBase;
-                // Dictionary.Add throws on a duplicate IdentifyCode; the exception reaches
-                // WriteQueuedMessages, which cleans up the connection.
-                this.sendedRequestsQueue.Add(mb.Header.IdentifyCode, wo);
             }
         }
 

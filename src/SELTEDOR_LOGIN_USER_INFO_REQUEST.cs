@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Text;
 
 namespace Zaltetec.Monitoring.Client
@@ -7,7 +8,7 @@ namespace Zaltetec.Monitoring.Client
     /// Login request: type and privilege bytes, 2 reserved bytes, then fixed-width text fields
     /// padded with zeros, then the role list.
     /// </summary>
-    public class SELTEDOR_LOGIN_USER_INFO_REQUEST : IGetBuffer
+    public class SELTEDOR_LOGIN_USER_INFO_REQUEST : MessageBase, IGetBuffer, IRequest
     {
         /// <summary>
         ///客户端类型:
@@ -61,6 +62,15 @@ namespace Zaltetec.Monitoring.Client
             acRsv = new byte[2];
             Password = new byte[32];
             stRoleInfo = new ST_ROLE_INFO();
+            Header.MsgType = (ushort)MessageType.CldLogin;
+        }
+
+        public void Write(BinaryWriter writer)
+        {
+            byte[] body = GetBuffer();
+            Header.Len = (ushort)(MessageHeader.HeaderSize + body.Length);
+            Header.Write(writer);
+            writer.Write(body);
         }
         public byte[] GetBuffer()
         {

@@ -2,6 +2,7 @@ using Zaltetec.Monitoring.Utility;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Text;
 using System.Threading;
 
 namespace Zaltetec.Monitoring.Client
@@ -124,6 +125,7 @@ namespace Zaltetec.Monitoring.Client
                 error = ConnectError.NoError;
                 this.Close();
                 this.connection = new Connection();
+                this.connection.StateChanged += new EventHandler<ConnectionStatesArgs>(Connection_StateChanged);
 
                 // Tries the connect at most three times and gives up on the third failure.
                 for (int i = 1; !this.connection.ConnectServer(serverip, 60507); i++)
@@ -182,6 +184,7 @@ namespace Zaltetec.Monitoring.Client
                 error = ConnectError.NoError;
                 this.Close();
                 this.connection = new Connection();
+                this.connection.StateChanged += new EventHandler<ConnectionStatesArgs>(Connection_StateChanged);
                 // A ServerIP set on this instance overrides the serverip argument.
                 if (!String.IsNullOrEmpty(serverIP))
                     serverip = serverIP;
@@ -243,7 +246,10 @@ namespace Zaltetec.Monitoring.Client
                 error = ConnectError.NoError;
                 this.Close();
                 if (!realtime)
+                {
                     this.connection = new Connection();
+                    this.connection.StateChanged += new EventHandler<ConnectionStatesArgs>(Connection_StateChanged);
+                }
 
                 for (int i = 1; !this.connection.ConnectServer(serverIP, port); i++)
                 {
@@ -636,7 +642,21 @@ namespace Zaltetec.Monitoring.Client
         }
         private int CldLogin()
         {
-            return -1;
+            SELTEDOR_LOGIN_USER_INFO_REQUEST request = new SELTEDOR_LOGIN_USER_INFO_REQUEST();
+            request.PhoneRegisterID = UsrName;
+            request.Password = Encoding.UTF8.GetBytes(EncryptUtil.Encrypt(Pwd));
+            request.CellPhoneNumber = CellPhoneNumber ?? "";
+            request.MacAddr = "";
+            SELTEDOR_LOGIN_USER_INFO_RESPONSE response = this.SendMessage<SELTEDOR_LOGIN_USER_INFO_RESPONSE>(request);
+            if (response == null)
+            {
+                return -1;
+            }
+            this.UserID = response.UserID;
+            this.CompanyID = response.CompanyID;
+            this.QuicklyConfirminfo = response.QuicklyConfirminfo;
+            this.UserPermission = response.UserPermission;
+            return response.RetStatus;
         }
         public uint? GetCfgVersion(int type)
         {

@@ -1,0 +1,120 @@
+using System.Collections.Generic;
+using System.Threading;
+using Xunit;
+using Zaltetec.Monitoring.StandIn;
+
+namespace Zaltetec.Monitoring.Client.Tests
+{
+    public class ConnectionTests : StandInTest
+    {
+        [Fact]
+        public void OpenOnLoginPortShakesHandsLogsInAndCloses()
+        {
+            TcpChannel channel = Open(60502);
+
+            Assert.Equal("127.0.0.1", channel.ServerIP);
+            Assert.Equal("001.003.003.00042", channel.ServerVersion);
+            Assert.True(channel.IsInternalServer);
+            Assert.Equal(4, channel.UserLevel);
+            Assert.True(channel.IsOpen);
+            channel.Close();
+            Assert.False(channel.IsOpen);
+            Assert.Equal(new[] { ConnectionState.Connected, ConnectionState.DisConnected }, States);
+        }
+
+        [Fact]
+        public void LoginStatusesGiveTheirErrors()
+        {
+            ConnectError error;
+            Assert.False(Channel(60502, "nobody").Open(out error));
+            Assert.Equal(ConnectError.ErrorUseName, error);
+            Assert.False(Channel(60502, "admin", "wrong").Open(out error));
+            Assert.Equal(ConnectError.ErrorUsePSW, error);
+
+            TcpChannel first = Open(60502);
+            TcpChannel second = Channel(60503);
+            Assert.False(second.Open(out error));
+            Assert.Equal(ConnectError.AlreadyLogin, error);
+            Assert.False(second.IsOpen);
+            first.Close();
+            Assert.True(second.Open(out error));
+            second.Close();
+        }
+
+        [Fact]
+        public void CloudLoginFillsTheUser()
+        {
+            TcpChannel channel = Open(60506);
+
+            Assert.Equal(1, channel.UserID);
+            Assert.Equal(7, channel.CompanyID);
+            Assert.Equal(255, channel.UserPermission[0]);
+            Assert.Equal(1, channel.UserPermission[15]);
+            Assert.NotEqual(0, channel.QuicklyConfirminfo.LoginNumber);
+            channel.Close();
+
+            ConnectError error;
+            Assert.False(Channel(60506, "admin", "wrong").Open(out error));
+            Assert.Equal(ConnectError.FailtoLogin, error);
+        }
+
+        [Fact]
+        public void OpenQuickAndOpenRegister()
+        {
+            ConnectError error;
+            TcpChannel quick = Channel(60504);
+            Assert.True(quick.OpenQuick(out error));
+            Assert.Equal("---.---.---.---", quick.ServerVersion);
+            quick.Close();
+            Assert.True(Channel(60502).OpenQuick(out error, "", true));
+            TcpChannel register = Channel(60507);
+            Assert.True(register.OpenRegister(out error, ""));
+            register.Close();
+        }
+
+        [Fact]
+        public void ProtocolMismatchAndNoServer()
+        {
+            Server.Dispose();
+            StandInData data = StandInData.Load();
+            data.ProtocolVersions["60502"] = 1;
+            data.ProtocolVersions["60507"] = 3;
+            Server = StandInServer.Start(data);
+
+            ConnectError error;
+            Assert.False(Channel(60502).OpenQuick(out error));
+            Assert.Equal(ConnectError.ErrorProtocolVer, error);
+            Assert.False(Channel(60507).OpenRegister(out error, ""));
+            Assert.Equal(ConnectError.ErrorProtocolVer, error);
+            Assert.False(Channel(60502).Open(out error));
+            Assert.Equal(ConnectError.FailtoInit, error);
+
+            Server.Dispose();
+            Assert.False(Channel(60502).OpenQuick(out error));
+            Assert.Equal(ConnectError.FailtoConnect, error);
+        }
+
+        [Fact]
+        public void HeartbeatsKeepTheChannelAndADroppedSocketClosesIt()
+        {
+            TcpChannel channel = Open(60502);
+            Assert.True(SpinWait.SpinUntil(() => Server.HeartbeatCount >= 3, 10000));
+            Assert.True(channel.IsOpen);
+
+            Server.DropClients();
+            Assert.True(StateEvent.WaitOne(5000) && StateEvent.WaitOne(5000));
+            Assert.False(channel.IsOpen);
+            Assert.Equal(ConnectionState.DisConnected, States[States.Count - 1]);
+        }
+
+        [Fact]
+        public void TwoMissedHeartbeatsCloseTheChannel()
+        {
+            Server.AnswerHeartbeats = false;
+            TcpChannel channel = Open(60502);
+            Assert.True(channel.IsOpen);
+            Assert.True(SpinWait.SpinUntil(() => !channel.IsOpen, 40000));
+            Assert.Equal(ConnectionState.DisConnected, States[States.Count - 1]);
+        }
+    }
+}
