@@ -1,11 +1,12 @@
 using System;
+using System.Collections.Generic;
 using Zaltetec.Monitoring.Client;
 
 namespace Zaltetec.Monitoring.Example
 {
     /// <summary>
     /// Opens a channel on a login port (ServerIP from App.config), logs in, prints what the server
-    /// answers, and closes.
+    /// answers and a power trend, and closes.
     /// </summary>
     public static class Program
     {
@@ -24,6 +25,9 @@ namespace Zaltetec.Monitoring.Example
                 return 1;
             }
             Console.WriteLine("Server version: " + channel.ServerVersion + ", user level " + channel.UserLevel);
+
+            List<int> trend = channel.GetPowerChart(1);
+            Console.WriteLine("Power trend of converter 1: " + string.Join(", ", trend));
 
             channel.Close();
             return 0;

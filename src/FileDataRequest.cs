@@ -12,8 +12,8 @@ namespace Zaltetec.Monitoring.Client
         public FileDataRequest()
         {
             base.Header.MsgType = 9;
-            // The declared body is 8 bytes, but Write emits only the 4-byte FileID.
-            base.Header.Len = (ushort)(8 + MessageHeader.HeaderSize);
+            // The body is the 4-byte FileID that Write emits.
+            base.Header.Len = (ushort)(4 + MessageHeader.HeaderSize);
             this.FileID = 0;
         }
 

@@ -309,7 +309,7 @@ namespace Zaltetec.Monitoring.StandIn
             {
                 return 1;
             }
-            if (EncryptUtil.Encrypt(user.Password) != cipher)
+            if (user.Cipher != cipher)
             {
                 return 2;
             }
