@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
 using Zaltetec.Monitoring.Client;
 
 namespace Zaltetec.Monitoring.Example
 {
     /// <summary>
     /// Opens a channel on a login port (ServerIP from App.config), logs in, prints what the server
-    /// answers and a power trend, and closes.
+    /// answers, a power trend and one
+    /// wind-farm report, and closes.
     /// </summary>
     public static class Program
     {
@@ -28,6 +31,19 @@ namespace Zaltetec.Monitoring.Example
 
             List<int> trend = channel.GetPowerChart(1);
             Console.WriteLine("Power trend of converter 1: " + string.Join(", ", trend));
+
+            ManualResetEvent reported = new ManualResetEvent(false);
+            channel.Report += (s, e) =>
+            {
+                WindFieldRealTimeReport report = e.Message as WindFieldRealTimeReport;
+                if (report != null && !reported.WaitOne(0))
+                {
+                    Console.WriteLine("Report: " + report.InvNum + " converters, power now " + string.Join(", ", report.InvDatas.Select(i => i.Datas[1])));
+                    reported.Set();
+                }
+            };
+            channel.EnableWfDataReport();
+            reported.WaitOne(5000);
 
             channel.Close();
             return 0;

@@ -758,6 +758,18 @@ namespace Zaltetec.Monitoring.Client
                 {
                     this.Report(this, new ReportArgs(message as MessageBase));
                 }
+
+                // A type 19 frame also answers the InvComstsRequest (type 19) that waits under its
+                // IdentifyCode, so EnableInvReport(InvComstsRequest) gets the first report.
+                lock (this.sendedRequestsQueue)
+                {
+                    WriteOperation wo;
+                    if (this.sendedRequestsQueue.TryGetValue(uuid, out wo) && (wo.MessageBody as MessageBase).Header.MsgType == msgtype)
+                    {
+                        this.sendedRequestsQueue.Remove(uuid);
+                        wo.Complete(message);
+                    }
+                }
             }
             else
             {

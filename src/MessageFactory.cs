@@ -67,6 +67,8 @@ namespace Zaltetec.Monitoring.Client
             // renaming or searching by name alone will not find the pairing.
             typedic.Add(MessageType.SELTEDOR_CONFIRM_REMOTING_RESPONSE, typeof(CldQuickConfirmResponse));
             typedic.Add(MessageType.CldGetGroupInfoResp, typeof(SELTEDOR_GET_GROUP_INFO_RESPONSE));
+            typedic.Add(MessageType.SELTEDOR_SET_USERROLE_PERMISSION_RESPONSE, typeof(SELTEDOR_SET_USERROLE_PERMISSION_RESPONSE));
+            typedic.Add(MessageType.SELTEDOR_SET_USERPERMISSION_MSGMAP_RESPONSE, typeof(SELTEDOR_SET_USERPERMISSION_MSGMAP_RESPONSE));
         }
 
         /// <summary>

@@ -20,6 +20,8 @@ namespace Zaltetec.Monitoring.Client
 
         public void Write(BinaryWriter writer)
         {
+            // The count plus 4 bytes a record.
+            this.Header.Len = (ushort)(MessageHeader.HeaderSize + 4 + 4 * PermissionNum);
             this.Header.Write(writer);
             writer.Write(PermissionNum);
             // UserPermissionInfo must be set before writing, because the constructor leaves it

@@ -98,6 +98,8 @@ namespace Zaltetec.Monitoring.Client
 
         public void Write(BinaryWriter writer)
         {
+            // The 16 bytes of fields below plus the buffer.
+            this.Header.Len = (UInt16)(MessageHeader.HeaderSize + 16 + this.DataBuff.Length);
             this.Header.Write(writer);
 
             // Field order here is the wire order: total size, request type, packet size, count,

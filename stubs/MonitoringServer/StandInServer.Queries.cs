@@ -35,6 +35,9 @@ namespace Zaltetec.Monitoring.StandIn
             this.handlers[33] = this.OnSetUserInfo;
             this.handlers[27] = this.OnGetAdapterCfg;
             this.handlers[28] = this.OnSetAdapterCfg;
+            this.handlers[103] = this.OnSendBigData;
+            this.handlers[78] = this.OnSetUserRolePermission;
+            this.handlers[79] = this.OnSetUserPermissionMsgmap;
         }
 
         /// <summary>
@@ -361,6 +364,90 @@ namespace Zaltetec.Monitoring.StandIn
                 farm.ConfigVersion++;
             }
             session.Send(10028, frame.IdentifyCode, BitConverter.GetBytes(0));
+            this.PushConfigChanged(frame.IdentifyCode);
+        }
+
+        /// <summary>
+        /// Parts received so far of a client's big data, by its request type.
+        /// </summary>
+        private readonly Dictionary<(Session, short), byte[][]> bigData = new Dictionary<(Session, short), byte[][]>();
+
+        /// <summary>
+        /// Every part is answered with the indexes missing below the highest one received (so all
+        /// missing ones once the last is in); Confirm is 1 when every part is in and they add up to
+        /// AllDataSize.
+        /// </summary>
+        private void OnSendBigData(Session session, Frame frame)
+        {
+            BinaryReader reader = frame.Reader();
+            uint all = reader.ReadUInt32();
+            short type = reader.ReadInt16();
+            reader.ReadUInt16();
+            ushort num = reader.ReadUInt16();
+            ushort index = reader.ReadUInt16();
+            reader.ReadUInt16();
+            byte[] data = reader.ReadBytes(reader.ReadUInt16());
+            byte[][] parts;
+            lock (this.bigData)
+            {
+                if (!this.bigData.TryGetValue((session, type), out parts) || parts.Length != num)
+                {
+                    parts = this.bigData[(session, type)] = new byte[num][];
+                }
+                parts[index] = data;
+            }
+            int top = Array.FindLastIndex(parts, p => p != null);
+            ushort[] lost = Enumerable.Range(0, top).Where(i => parts[i] == null).Select(i => (ushort)i).ToArray();
+            bool done = parts.All(p => p != null) && parts.Sum(p => p.Length) == all;
+            session.Send(10103, frame.IdentifyCode, Body(w =>
+            {
+                w.Write((ushort)(done ? 1 : 0));
+                w.Write((ushort)lost.Length);
+                Array.ForEach(lost, w.Write);
+            }));
+        }
+
+        /// <summary>
+        /// Permission words of each role, as last set.
+        /// </summary>
+        public Dictionary<byte, int[]> RolePermissions { get; } = new Dictionary<byte, int[]>();
+
+        /// <summary>
+        /// Function code of each permission bit, as last set.
+        /// </summary>
+        public Dictionary<short, ushort> PermissionMsgmap { get; } = new Dictionary<short, ushort>();
+
+        private void OnSetUserRolePermission(Session session, Frame frame)
+        {
+            BinaryReader reader = frame.Reader();
+            byte role = reader.ReadByte();
+            reader.ReadBytes(3);
+            int[] words = Enumerable.Range(0, 16).Select(i => reader.ReadInt32()).ToArray();
+            lock (this.RolePermissions)
+            {
+                this.RolePermissions[role] = words;
+            }
+            session.Send(10078, frame.IdentifyCode, BitConverter.GetBytes(0));
+        }
+
+        /// <summary>
+        /// Bits lie in the 16 permission words (0 to 511); a set with a bit outside them is refused
+        /// whole (-1), otherwise stored (0).
+        /// </summary>
+        private void OnSetUserPermissionMsgmap(Session session, Frame frame)
+        {
+            BinaryReader reader = frame.Reader();
+            int num = reader.ReadInt32();
+            var records = Enumerable.Range(0, num).Select(i => (Bit: reader.ReadInt16(), Code: reader.ReadUInt16())).ToList();
+            bool valid = records.All(r => r.Bit >= 0 && r.Bit < 512);
+            if (valid)
+            {
+                lock (this.PermissionMsgmap)
+                {
+                    records.ForEach(r => this.PermissionMsgmap[r.Bit] = r.Code);
+                }
+            }
+            session.Send(10079, frame.IdentifyCode, BitConverter.GetBytes(valid ? 0 : -1));
         }
     }
 }

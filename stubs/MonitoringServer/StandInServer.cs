@@ -37,6 +37,7 @@ namespace Zaltetec.Monitoring.StandIn
         private readonly TcpClient client;
         private readonly NetworkStream stream;
         private readonly object writeLock = new object();
+        private readonly Dictionary<ushort, Timer> reports = new Dictionary<ushort, Timer>();
 
         public Session(TcpClient client, int port)
         {
@@ -93,12 +94,44 @@ namespace Zaltetec.Monitoring.StandIn
             }
         }
 
+        /// <summary>
+        /// Pushes a report of the type now and then every period ms; a period of 0 stops it.
+        /// </summary>
+        public void Repeat(ushort msgType, uint identifyCode, int period, Func<byte[]> body)
+        {
+            lock (this.reports)
+            {
+                Timer timer;
+                if (this.reports.Remove(msgType, out timer))
+                {
+                    timer.Dispose();
+                }
+                if (period > 0 && !this.Closed)
+                {
+                    this.reports[msgType] = new Timer(_ => this.Send(msgType, identifyCode, body()), null, 0, period);
+                }
+            }
+        }
+
+        public int RunningReports
+        {
+            get { lock (this.reports) { return this.reports.Count; } }
+        }
+
         public void Close()
         {
             lock (this.writeLock)
             {
                 this.Closed = true;
                 this.client.Close();
+            }
+            lock (this.reports)
+            {
+                foreach (Timer timer in this.reports.Values)
+                {
+                    timer.Dispose();
+                }
+                this.reports.Clear();
             }
         }
     }
@@ -206,6 +239,11 @@ namespace Zaltetec.Monitoring.StandIn
         /// <summary>
         /// Closes every client socket, as a server that goes away would.
         /// </summary>
+        public List<Session> Sessions
+        {
+            get { lock (this.sessions) { return this.sessions.ToList(); } }
+        }
+
         public void DropClients()
         {
             lock (this.sessions)
@@ -333,6 +371,10 @@ namespace Zaltetec.Monitoring.StandIn
                 w.Write(status);
                 w.Write((ushort)(status == 0 ? session.User.Level : 0));
             }));
+            if (status == 0)
+            {
+                SendCopyRight(session, frame);
+            }
         }
 
         /// <summary>
