@@ -72,7 +72,7 @@ namespace Zaltetec.Monitoring.Client
             Header.Write(writer);
             writer.Write(body);
         }
-        public byte[] GetBuffer()
+        public override byte[] GetBuffer()
         {
             // The buffer size is a fixed 128 bytes plus 32 per role. Bytes not written stay zero.
             byte[] data = new byte[128 + 32 * stRoleInfo.lRoleNum];

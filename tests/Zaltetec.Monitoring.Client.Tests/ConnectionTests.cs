@@ -97,13 +97,12 @@ namespace Zaltetec.Monitoring.Client.Tests
         [Fact]
         public void HeartbeatsKeepTheChannelAndADroppedSocketClosesIt()
         {
-            TcpChannel channel = Open(60502);
+            TcpChannel channel = Open(60502, false);
             Assert.True(SpinWait.SpinUntil(() => Server.HeartbeatCount >= 3, 10000));
             Assert.True(channel.IsOpen);
 
             Server.DropClients();
-            Assert.True(StateEvent.WaitOne(5000) && StateEvent.WaitOne(5000));
-            Assert.False(channel.IsOpen);
+            Assert.True(SpinWait.SpinUntil(() => !channel.IsOpen, 1500));
             Assert.Equal(ConnectionState.DisConnected, States[States.Count - 1]);
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Threading;
 using Zaltetec.Monitoring.StandIn;
 
 namespace Zaltetec.Monitoring.Client.Tests
@@ -14,12 +13,10 @@ namespace Zaltetec.Monitoring.Client.Tests
 
         protected List<ConnectionState> States = new List<ConnectionState>();
 
-        protected AutoResetEvent StateEvent = new AutoResetEvent(false);
-
         protected TcpChannel Channel(int port, string user = "admin", string pwd = "admin123")
         {
             TcpChannel channel = new TcpChannel(port) { UsrName = user, Pwd = pwd };
-            channel.StateChanged += (s, e) => { lock (States) { States.Add(e.State); } StateEvent.Set(); };
+            channel.StateChanged += (s, e) => { lock (States) { States.Add(e.State); } };
             return channel;
         }
 
