@@ -199,10 +199,9 @@ namespace Zaltetec.Monitoring.Client
         public byte[] GetBuffer()
         {
            
-            // Fixed part after the confirm-info block is 16+4+... terms; the listed fields
-            // actually written take 2+2+4+4+4+1+1+2+1+1+2+2+2+4+4+4+4 = 44 bytes, so the buffer is
-            // larger than the bytes written and the tail stays zero.
-            byte[] SendBuffer = new byte[16 + 4 + 4 + 4 + 4 + 4 + 4 + 1 + 1 + 2 + 1 + 1 + 2 + 2 + 2 + 4 + 4 + 4 + 4 + 4 + Data.Length + QUICKLYCONFIRM_INFO.ObjectSize];
+            // Fixed part after the confirm-info block: the fields written below take
+            // 2+2+4+4+4+1+1+2+1+1+2+2+2+4+4+4+4 = 44 bytes, followed by Data.
+            byte[] SendBuffer = new byte[2 + 2 + 4 + 4 + 4 + 1 + 1 + 2 + 1 + 1 + 2 + 2 + 2 + 4 + 4 + 4 + 4 + Data.Length + QUICKLYCONFIRM_INFO.ObjectSize];
             Byte[] Temp;
 
             int offset = 0;

@@ -17,9 +17,8 @@ namespace Zaltetec.Monitoring.Client
         public byte[] GetBuffer()
         {
 
-            // 16 bytes are reserved after the confirm info for the wave request, though the
-            // request writes 8.
-            byte[] buffer = new byte[16+QUICKLYCONFIRM_INFO.ObjectSize];
+            // 8 bytes follow the confirm info for the wave request.
+            byte[] buffer = new byte[8+QUICKLYCONFIRM_INFO.ObjectSize];
         
             int index = 0;
             byte[] tempBuffer = stQuicklyConfirmInfo.GetBuffer();

@@ -41,8 +41,8 @@ namespace Zaltetec.Monitoring.Client
         }
         public byte[] GetBuffer()
         {
-            // Sized as three Int32 after the header, which matches Int32 plus two Int16.
-            byte[] buffer = new byte[QUICKLYCONFIRM_INFO.ObjectSize + sizeof(Int32) + sizeof(Int32) + sizeof(Int32)];
+            // Sized as one Int32 and two Int16 after the header.
+            byte[] buffer = new byte[QUICKLYCONFIRM_INFO.ObjectSize + sizeof(Int32) + sizeof(Int16) + sizeof(Int16)];
             int ofs = 0;
             // stQuicklyConfirmInfo has no default here, so it must be set before calling.
             byte[] tmpbuf = stQuicklyConfirmInfo.GetBuffer();

@@ -78,10 +78,10 @@ namespace Zaltetec.Monitoring.Client
 
         public byte[] GetBuffer( )
         {
-            // Fixed part is 160 bytes: 32 name + 32 password + 2 company + 1 reserved + 1 type + 4
-            // user ID + 12 phone + 16 MAC, plus 60 for the role info, and 32 bytes per role. With
-            // 2 roles this gives 224 bytes.
-            byte[] data = new byte[160 + 32 * this.stRoleInfo.lRoleNum];
+            // Fixed part is 100 bytes: 32 name + 32 password + 2 company + 1 reserved + 1 type + 4
+            // user ID + 12 phone + 16 MAC, plus 4 for the role count, and 4 bytes per role. With
+            // 2 roles this gives 112 bytes.
+            byte[] data = new byte[104 + 4 * this.stRoleInfo.lRoleNum];
             int position = 0;
             // Strings longer than their slot are not cut. A name over 32 UTF-8 bytes shifts every
             // later field and can overrun the buffer. A null string also makes GetBytes throw.
@@ -150,7 +150,7 @@ namespace Zaltetec.Monitoring.Client
                 position += buff.Length;
             }
 
-            // The role info must produce exactly 60 + 32 * lRoleNum bytes, or the copy will not
+            // The role info must produce exactly 4 + 4 * lRoleNum bytes, or the copy will not
             // fit the allocated buffer.
             buff = this.stRoleInfo.GetBuffer();
             System.Buffer.BlockCopy(buff, 0, data, position, buff.Length);

@@ -29,9 +29,9 @@ namespace Zaltetec.Monitoring.Client
         /// </summary>
         public byte[] GetBuffer()
         {
-            // Sized from nConvNum, not from the list length, so the two must agree. The 44-byte
-            // allowance adds to the 8 bytes of shorts; any unused tail stays zero.
-            byte[] buff = new byte[44 + QUICKLYCONFIRM_INFO.ObjectSize + ADAPER_INFO.ObjectSize * this.nConvNum];
+            // Sized from nConvNum, not from the list length, so the two must agree. The 8 bytes
+            // are the four shorts.
+            byte[] buff = new byte[8 + QUICKLYCONFIRM_INFO.ObjectSize + SET_ADAPER_INFO.ObjectSize * this.nConvNum];
 
             int size = 0;
 
@@ -56,7 +56,7 @@ namespace Zaltetec.Monitoring.Client
             size += tmp.Length;
 
             // The list must be set before this call. Each entry's buffer has to fit into the
-            // ADAPER_INFO.ObjectSize slot it was sized for.
+            // SET_ADAPER_INFO.ObjectSize slot it was sized for.
             foreach (SET_ADAPER_INFO item in this.stAdapterInfo)
             {
                 
