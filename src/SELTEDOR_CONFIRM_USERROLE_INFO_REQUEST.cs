@@ -131,9 +131,8 @@ namespace Zaltetec.Monitoring.Client
 
         public byte[] GetBuffer()
         {
-            // Size is 8 + 4 * max(RoleNum, 1). With RoleNum 0 this gives 12 bytes, the last 4 left
-            // zero. With 3 roles it gives 20.
-            byte[] buf = new byte[8 + 4 * Math.Max(this.RoleNum, 1)];
+            // Size is 8 + 4 * RoleNum. With RoleNum 0 this gives 8 bytes. With 3 roles it gives 20.
+            byte[] buf = new byte[8 + 4 * this.RoleNum];
             int offset = 0;
             byte[] buf_temp = BitConverter.GetBytes(this.UserId);
             System.Buffer.BlockCopy(buf_temp, 0, buf, offset, buf_temp.Length);
@@ -141,8 +140,7 @@ namespace Zaltetec.Monitoring.Client
             buf_temp = BitConverter.GetBytes(this.RoleNum);
             System.Buffer.BlockCopy(buf_temp, 0, buf, offset, buf_temp.Length);
             offset += buf_temp.Length;
-            // RoleId must hold at least RoleNum entries. A negative RoleNum writes no IDs and
-            // still sends 12 bytes.
+            // RoleId must hold at least RoleNum entries.
             for (int i = 0; i < this.RoleNum; i++)
             {
                 buf_temp = BitConverter.GetBytes(this.RoleId[i]);

@@ -56,7 +56,7 @@ namespace Zaltetec.Monitoring.Client
         public void ReadRegister(BinaryReader reader)
         {
             lDataLen = reader.ReadInt32();
-            // RegisterState is never created here, so it has to be assigned before this call.
+            RegisterState = new SELTEDOR_GET_USER_INFO_RESPONSE();
             RegisterState.Read(reader);
         }
 
@@ -182,14 +182,13 @@ namespace Zaltetec.Monitoring.Client
         }
 
         /// <summary>
-        /// This builds the same bytes as GetNoticeBuffer, since both call
-        /// stNoticeData.GetNoticeBuffer.
+        /// The confirm-info block followed by the 12-byte maintenance payload.
         /// </summary>
         public byte[] GetMaintainBuffer()
         {
             List<byte[]> list = new List<byte[]>();
             list.Add(stQuicklyConfirmInfo.GetBuffer());
-            list.Add(stNoticeData.GetNoticeBuffer());
+            list.Add(stNoticeData.GetMaintainBuffer());
 
             byte[] retArray = new byte[list[0].Length + list[1].Length];
             int offset = 0;

@@ -11,7 +11,7 @@ namespace Zaltetec.Monitoring.Client
     /// </summary>
     public class ST_HWCLOUD_CLIENT_USER_INFO
     {
-        public static int ObjectSize = 160;
+        public static int ObjectSize = 84;
         private string m_UserName;
         public string UserName
         {
