@@ -58,7 +58,7 @@ public class WFListInfo
         byte[] windfarmNamebytes=reader.ReadBytes(64);
         string windfarmName=System.Text.Encoding.UTF8.GetString(windfarmNamebytes);
         // The name ends at the first NUL; a field with no NUL keeps all 64 decoded bytes.
-        int nameEnd = windfarmName.IndexOf("\0");
+        int nameEnd = windfarmName.IndexOf('\0');
         WindFarmName = nameEnd >= 0 ? windfarmName.Substring(0, nameEnd) : windfarmName;
         Index = reader.ReadInt16();
         Type = reader.ReadByte();

@@ -162,7 +162,7 @@ namespace Zaltetec.Monitoring.Client
 
         public byte[] GetBuffer()
         {
-            // 24 = 2 + 2 + 4 + 4 + 4 + 2 + 1 + 1 + 1 + 1 + 2, the sizes of the fields written
+            // 24 = 2 + 2 + 4 + 4 + 4 + 2 + 1 + 1 + 2 + 1 + 1, the sizes of the fields written
             // below.
             byte[] retArray = new byte[24 + QUICKLYCONFIRM_INFO.ObjectSize];
             int offset = 0;
@@ -212,8 +212,10 @@ namespace Zaltetec.Monitoring.Client
             Buffer.BlockCopy(data, 0, retArray, offset, data.Length);
             offset += data.Length;
 
-            // Wire order differs from property order: DevFrom and Rsv go before InvFrom, so the
-            // two 16-bit values do not sit side by side.
+            data = BitConverter.GetBytes(InvFrom);
+            Buffer.BlockCopy(data, 0, retArray, offset, data.Length);
+            offset += data.Length;
+
             buffer = new byte[1];
             buffer[0] = DevFrom;
 
@@ -225,10 +227,6 @@ namespace Zaltetec.Monitoring.Client
             buffer[0] = Rsv;
 
             data = buffer;
-            Buffer.BlockCopy(data, 0, retArray, offset, data.Length);
-            offset += data.Length;
-
-            data = BitConverter.GetBytes(InvFrom);
             Buffer.BlockCopy(data, 0, retArray, offset, data.Length);
             offset += data.Length;
 
