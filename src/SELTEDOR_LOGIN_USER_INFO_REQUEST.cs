@@ -74,8 +74,9 @@ namespace Zaltetec.Monitoring.Client
         }
         public override byte[] GetBuffer()
         {
-            // The buffer size is a fixed 128 bytes plus 32 per role. Bytes not written stay zero.
-            byte[] data = new byte[128 + 32 * stRoleInfo.lRoleNum];
+            // The buffer size is a fixed 100 bytes (1 + 1 + 2 + 32 + 32 + 12 + 16 + the 4-byte role
+            // count) plus 4 per role.
+            byte[] data = new byte[100 + 4 * stRoleInfo.lRoleNum];
             int currentCount = 0;
 
             byte[] tempData = new byte[1] { cClientType };

@@ -107,8 +107,7 @@ namespace Zaltetec.Monitoring.Client.Tests
             SELTEDOR_LOGIN_USER_INFO_REQUEST login = new SELTEDOR_LOGIN_USER_INFO_REQUEST { cClientType = 3, cPrivilege = 0x81, PhoneRegisterID = "pad-01", CellPhoneNumber = "13800138000", MacAddr = "00-1A-2B", stRoleInfo = Roles(5, 6) };
             login.Password[0] = 0xA5;
             byte[] loginFields = Bin(w => { w.Write((byte)3); w.Write((byte)0x81); w.Write((short)0); Text(w, "pad-01", 32); w.Write((byte)0xA5); w.Write(new byte[31]); Text(w, "13800138000", 12); Text(w, "00-1A-2B", 16); Roles(w, 5, 6); });
-            // Only the fields are compared: the login body runs on in zeros past them (reported, not our file).
-            Assert.Equal(loginFields, login.GetBuffer().Take(loginFields.Length).ToArray());
+            Assert.Equal(loginFields, login.GetBuffer());
             Bodies(w => w.Write(11),
                 new SELTEDOR_GET_USER_INFO_REQUEST { stQuicklyConfirmInfo = Cq, Rsv = 11 },
                 new SELTEDOR_GET_GROUP_INFO_REQUEST { stQuicklyConfirmInfo = Cq, Rsv = 11 },

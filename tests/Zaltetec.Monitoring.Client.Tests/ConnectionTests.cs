@@ -37,6 +37,7 @@ namespace Zaltetec.Monitoring.Client.Tests
             Assert.Equal(ConnectError.AlreadyLogin, error);
             Assert.False(second.IsOpen);
             first.Close();
+            AwaitServerClosed();
             Assert.True(second.Open(out error));
             second.Close();
         }

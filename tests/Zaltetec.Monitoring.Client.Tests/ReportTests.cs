@@ -83,6 +83,7 @@ namespace Zaltetec.Monitoring.Client.Tests
             Assert.Equal(0, report.Lefttime);
             Assert.Equal(-1, channel.Copyrightstatus);
             channel.Close();
+            AwaitServerClosed();
 
             Assert.True(channel.Open(out error, false));
             Assert.True(SpinWait.SpinUntil(() => channel.Copyrightstatus != -1, 5000));

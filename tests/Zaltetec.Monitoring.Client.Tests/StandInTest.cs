@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using Zaltetec.Monitoring.StandIn;
 
 namespace Zaltetec.Monitoring.Client.Tests
@@ -26,6 +27,14 @@ namespace Zaltetec.Monitoring.Client.Tests
             ConnectError error;
             Xunit.Assert.True(channel.Open(out error, realtime), error.ToString());
             return channel;
+        }
+
+        /// <summary>
+        /// Waits until the stand-in has seen every closed connection go, so a user can log in again.
+        /// </summary>
+        protected void AwaitServerClosed()
+        {
+            Xunit.Assert.True(SpinWait.SpinUntil(() => Server.Sessions.Count == 0, 5000));
         }
 
         public virtual void Dispose()
