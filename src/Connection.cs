@@ -128,14 +128,14 @@ namespace Zaltetec.Monitoring.Client
                 lock (sendedRequestsQueue)
                 {
                     // Every request already on the wire is completed with a null response so its
-                    // waiters are released instead of running to timeout.
-                    for (int i = 0; i < sendedRequestsQueue.Count; i++)
+                    // waiters are released instead of running to timeout. A copy is completed,
+                    // since completion raises EndEvent, which removes from this same dictionary
+                    // under the lock already held.
+                    foreach (WriteOperation wo in sendedRequestsQueue.Values.ToList())
                     {
-                        sendedRequestsQueue.ElementAt(i).Value.Complete(null);
+                        wo.Complete(null);
                     }
 
-                    // Cleared after completing, since completion may raise EndEvent, which removes
-                    // from this same dictionary under the lock already held.
                     sendedRequestsQueue.Clear();
                 }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Threading;
 using Xunit;
 using Zaltetec.Monitoring.StandIn;
@@ -105,6 +106,25 @@ namespace Zaltetec.Monitoring.Client.Tests
             Server.DropClients();
             Assert.True(SpinWait.SpinUntil(() => !channel.IsOpen, 1500));
             Assert.Equal(ConnectionState.DisConnected, States[States.Count - 1]);
+        }
+
+        [Fact]
+        public void ADroppedSocketReleasesEveryPendingRequest()
+        {
+            Connection connection = new Connection();
+            Assert.True(connection.ConnectServer("127.0.0.1", 60502));
+            // The stand-in leaves type 5 unanswered; the heartbeat's reply, written after both by
+            // the single writer, shows that both are on the wire.
+            WriteOperation first = connection.AddToSend(new HeartBeat { Header = { MsgType = 5 } });
+            WriteOperation second = connection.AddToSend(new HeartBeat { Header = { MsgType = 5 } });
+            Assert.NotNull(connection.AddToSend(new HeartBeat()).End());
+
+            Server.DropClients();
+            Stopwatch watch = Stopwatch.StartNew();
+            Assert.Null(first.End());
+            Assert.Null(second.End());
+            Assert.True(watch.ElapsedMilliseconds < 5000);
+            connection.Dispose();
         }
 
         [Fact]
