@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Configuration;
 using System.Diagnostics;
 using System.Threading;
 using Xunit;
@@ -112,7 +113,7 @@ namespace Zaltetec.Monitoring.Client.Tests
         public void ADroppedSocketReleasesEveryPendingRequest()
         {
             Connection connection = new Connection();
-            Assert.True(connection.ConnectServer("127.0.0.1", 60502));
+            Assert.True(connection.ConnectServer(ConfigurationManager.AppSettings.Get("ServerIP"), 60502));
             // The stand-in leaves type 5 unanswered; the heartbeat's reply, written after both by
             // the single writer, shows that both are on the wire.
             WriteOperation first = connection.AddToSend(new HeartBeat { Header = { MsgType = 5 } });
