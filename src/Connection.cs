@@ -141,7 +141,12 @@ namespace Zaltetec.Monitoring.Client
 
                 lock (sendingRequestsQueue)
                 {
-                    // Requests not yet written are dropped without being completed.
+                    // Requests not yet written are completed with a null response too, then dropped.
+                    foreach (WriteOperation wo in sendingRequestsQueue)
+                    {
+                        wo.Complete(null);
+                    }
+
                     sendingRequestsQueue.Clear();
                 }
 
@@ -274,7 +279,12 @@ namespace Zaltetec.Monitoring.Client
                     SingletonLogger.Instance.Fatal(e.Message);
                     SingletonLogger.Instance.Debug(e.StackTrace);
                     // An unexpected send failure tears down the whole connection and ends this
-                    // writer.
+                    // writer, so the next request after a reconnect starts a new one.
+                    lock (this.sendingRequestsQueue)
+                    {
+                        this.writeThreadActive = false;
+                    }
+
                     this.CleanUp();
                     break;
                 }
@@ -367,15 +377,14 @@ namespace Zaltetec.Monitoring.Client
             {
                 if (this.networkstream.CanRead)
                 {
-                    // A single BeginRead may return fewer than 2 bytes; the completion does not
-                    // check the count.
+                    // A single BeginRead may return fewer than 2 bytes; the completion reads the
+                    // missing one.
                     IAsyncResult ar = this.networkstream.BeginRead(this.startbytes, 0, 2, new AsyncCallback(this.ReadStartComplete), this.networkstream);
                 }
             }
             catch
             {
-
-
+                this.CleanUp();
             }
         }
 
@@ -393,8 +402,7 @@ namespace Zaltetec.Monitoring.Client
             }
             catch
             {
-
-
+                this.CleanUp();
             }
         }
 
@@ -415,7 +423,7 @@ namespace Zaltetec.Monitoring.Client
             }
             catch
             {
-
+                this.CleanUp();
             }
         }
 
@@ -434,6 +442,11 @@ namespace Zaltetec.Monitoring.Client
                 lock (socketlock)
                 {
                     read = networkStream.EndRead(ar);
+                }
+
+                if (read == 1)
+                {
+                    read = networkStream.Read(this.startbytes, 1, 1);
                 }
 
                 // A read of zero bytes means the server closed the stream.
@@ -473,6 +486,13 @@ namespace Zaltetec.Monitoring.Client
                 lock (socketlock)
                 {
                     read = networkStream.EndRead(ar);
+                }
+
+                // Only one of the two length bytes came; the second is read before the length is
+                // used.
+                if (read == 1)
+                {
+                    read = networkStream.Read(this.lengthbytes, 1, 1);
                 }
 
                 if (read == 0)

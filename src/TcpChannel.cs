@@ -80,14 +80,20 @@ namespace Zaltetec.Monitoring.Client
                 this.Close();
             }
         }
+        /// <summary>
+        /// Kept here as well, so a Connection created by a later open takes the subscribers over.
+        /// </summary>
+        private EventHandler<ReportArgs> report;
         public event EventHandler<ReportArgs> Report
         {
             add
             {
+                this.report += value;
                 this.connection.Report += value;
             }
             remove
             {
+                this.report -= value;
                 this.connection.Report -= value;
             }
         }
@@ -126,6 +132,7 @@ namespace Zaltetec.Monitoring.Client
                 this.Close();
                 this.connection = new Connection();
                 this.connection.StateChanged += new EventHandler<ConnectionStatesArgs>(Connection_StateChanged);
+                this.connection.Report += this.report;
 
                 // Tries the connect at most three times and gives up on the third failure.
                 for (int i = 1; !this.connection.ConnectServer(serverip, 60507); i++)
@@ -143,7 +150,7 @@ namespace Zaltetec.Monitoring.Client
                 this.IsOpen = true;
                 // The first handshake is checked for -2 alone, so a protocol mismatch fails at
                 // once instead of being retried.
-                int sr = this.TestConection();
+                int sr = this.TestConection(60507);
                 if (sr == -2)
                 {
                     Log.SingletonLogger.Instance.Fatal("错误的协议版本。");
@@ -153,7 +160,7 @@ namespace Zaltetec.Monitoring.Client
                 }
                 // Starts at 2 because the first handshake above counts as one try, which gives at
                 // most two more with 100 ms between them.
-                for (int i = 2; this.TestConection() < 0; i++)
+                for (int i = 2; this.TestConection(60507) < 0; i++)
                 {
                     if (i >= 3)
                     {
@@ -169,6 +176,7 @@ namespace Zaltetec.Monitoring.Client
             }
             catch (Exception e)
             {
+                this.Close();
                 error = ConnectError.FailtoConnect;
                 Log.SingletonLogger.Instance.Fatal(e.Message);
                 Log.SingletonLogger.Instance.Debug(e.StackTrace);
@@ -185,6 +193,7 @@ namespace Zaltetec.Monitoring.Client
                 this.Close();
                 this.connection = new Connection();
                 this.connection.StateChanged += new EventHandler<ConnectionStatesArgs>(Connection_StateChanged);
+                this.connection.Report += this.report;
                 // A ServerIP set on this instance overrides the serverip argument.
                 if (!String.IsNullOrEmpty(serverIP))
                     serverip = serverIP;
@@ -202,7 +211,7 @@ namespace Zaltetec.Monitoring.Client
                 // connect.
                 if (!usermanage)
                 {
-                    int sr = this.TestConection();
+                    int sr = this.TestConection(port);
                     if (sr == -2)
                     {
                         Log.SingletonLogger.Instance.Fatal("错误的协议版本。");
@@ -210,7 +219,7 @@ namespace Zaltetec.Monitoring.Client
                         error = ConnectError.ErrorProtocolVer;
                         return false;
                     }
-                    for (int i = 2; this.TestConection() < 0; i++)
+                    for (int i = 2; this.TestConection(port) < 0; i++)
                     {
                         if (i >= 3)
                         {
@@ -227,6 +236,7 @@ namespace Zaltetec.Monitoring.Client
             }
             catch (Exception e)
             {
+                this.Close();
                 error = ConnectError.FailtoConnect;
                 Log.SingletonLogger.Instance.Fatal(e.Message);
                 Log.SingletonLogger.Instance.Debug(e.StackTrace);
@@ -238,8 +248,8 @@ namespace Zaltetec.Monitoring.Client
         private bool isthisrealtime = false;
         public bool Open(out ConnectError error, bool realtime = true)
         {
-            // With realtime true the existing Connection object is reused, so its Report
-            // subscribers stay in place across reopens.
+            // With realtime true the existing Connection object is reused; a new one takes over
+            // the channel's Report subscribers.
             isthisrealtime = realtime;
             try
             {
@@ -249,9 +259,10 @@ namespace Zaltetec.Monitoring.Client
                 {
                     this.connection = new Connection();
                     this.connection.StateChanged += new EventHandler<ConnectionStatesArgs>(Connection_StateChanged);
+                    this.connection.Report += this.report;
                 }
 
-                for (int i = 1; !this.connection.ConnectServer(serverIP, port); i++)
+                for (int i = 1; !this.connection.ConnectServer(ServerIP, port); i++)
                 {
                     if (i >= 3)
                     {
@@ -264,7 +275,7 @@ namespace Zaltetec.Monitoring.Client
                     this.connection.Report += new EventHandler<ReportArgs>(connection_Report);
                 this.IsOpen = true;
 
-                for (int i = 1; this.TestConection() < 0; i++)
+                for (int i = 1; this.TestConection(port) < 0; i++)
                 {
                     if (i >= 3)
                     {
@@ -338,6 +349,7 @@ namespace Zaltetec.Monitoring.Client
             }
             catch (Exception e)
             {
+                this.Close();
                 error = ConnectError.FailtoConnect;
                 Log.SingletonLogger.Instance.Fatal(e.Message);
                 Log.SingletonLogger.Instance.Debug(e.StackTrace);
@@ -478,7 +490,7 @@ namespace Zaltetec.Monitoring.Client
             WriteOperation wo = this.connection.AddToSend(new WindfieldDataMessage(), 15000);
 
             // This send fails without any report.
-            if (wo.End() == null)
+            if (wo?.End() == null)
             {
             }
         }
@@ -565,10 +577,10 @@ namespace Zaltetec.Monitoring.Client
                
         /// <summary>
         /// Returns 0 on success, -1 when there is no reply, and -2 when the protocol version
-        /// differs. Query ports 60504, 60505 and 60507 expect version 1, and the others expect
-        /// version 3.
+        /// differs. The port is the one connected to: query ports 60504, 60505 and 60507 expect
+        /// version 1, and the others expect version 3.
         /// </summary>
-        private int TestConection()
+        private int TestConection(int port)
         {
              InitialConnectMessage message;
              if ((port == 60504) || (port == 60505) || (port == 60507)) 
@@ -722,7 +734,7 @@ namespace Zaltetec.Monitoring.Client
                 return null;
             }
             WriteOperation wo = this.connection.AddToSend(request, 15000);
-            return wo.End() as T;
+            return wo?.End() as T;
         }
 
         #region IDisposable 成员

@@ -16,8 +16,9 @@ namespace Zaltetec.Monitoring.Client
         //该函数定义为timer的回调函数
         private void OnTimeout(object state)
         {
-            // Signals the waiter with response still null, so End returns null on timeout.
-            endevent.Set();
+            // Signals the waiter with response still null, so End returns null on timeout; after
+            // Dispose the event is gone and there is no waiter left to signal.
+            endevent?.Set();
             if (EndEvent != null)
             {
                 EndEvent(this, null);
@@ -28,15 +29,15 @@ namespace Zaltetec.Monitoring.Client
         /// </summary>
         public void ContinuWait()
         {
-            // Throws if no timer was made because the timeout was not positive.
-            timeoutTimer.Change(15 * 1000, Timeout.Infinite);
+            // Does nothing if no timer was made because the timeout was not positive.
+            timeoutTimer?.Change(15 * 1000, Timeout.Infinite);
         }
         /// <summary>
         /// Joins the collected packets in index order and parses them as the reply type.
         /// </summary>
         public void Complete()  //some Big data transfer complete
         {
-            timeoutTimer.Dispose();
+            timeoutTimer?.Dispose();
             int offset = 0;
             // No packet started a buffer, so the request ends with a null reply.
             if (bigdatabuffer == null)
@@ -116,7 +117,7 @@ namespace Zaltetec.Monitoring.Client
         /// </summary>
         public void Complete(IResponse response)
         {
-            timeoutTimer.Dispose();
+            timeoutTimer?.Dispose();
             this.response = response;
             endevent.Set();
             if (EndEvent != null)
@@ -221,12 +222,14 @@ namespace Zaltetec.Monitoring.Client
             }
         }
         /// <summary>
-        /// Sets the event before closing it so any End caller waiting is released.
+        /// Stops the timer, then sets the event before closing it so any End caller waiting is
+        /// released.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
             if (disposing)
             {
+                timeoutTimer?.Dispose();
                 if (endevent != null)
                 {
                     endevent.Set();

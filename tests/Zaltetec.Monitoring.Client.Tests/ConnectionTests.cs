@@ -1,6 +1,11 @@
+using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Xunit;
 using Zaltetec.Monitoring.StandIn;
@@ -70,7 +75,9 @@ namespace Zaltetec.Monitoring.Client.Tests
             Assert.Equal("---.---.---.---", quick.ServerVersion);
             quick.Close();
             Assert.True(Channel(60502).OpenQuick(out error, "", true));
-            TcpChannel register = Channel(60507);
+            // The register link is on 60507 and shakes hands as that port does, whatever the channel's
+            // own port.
+            TcpChannel register = Channel(60502);
             Assert.True(register.OpenRegister(out error, ""));
             register.Close();
         }
@@ -126,6 +133,81 @@ namespace Zaltetec.Monitoring.Client.Tests
             Assert.Null(second.End());
             Assert.True(watch.ElapsedMilliseconds < 5000);
             connection.Dispose();
+        }
+
+        [Fact]
+        public void AFailedSendLeavesTheWriterFreeForTheNextConnection()
+        {
+            string ip = ConfigurationManager.AppSettings.Get("ServerIP");
+            Connection connection = new Connection();
+            Assert.True(connection.ConnectServer(ip, 60502));
+            // A second pending request under the same IdentifyCode cannot be registered, which
+            // tears the connection down.
+            HeartBeat first = new HeartBeat { Header = { MsgType = 5 } };
+            connection.AddToSend(first);
+            connection.AddToSend(new HeartBeat { Header = { MsgType = 5, IdentifyCode = first.Header.IdentifyCode } });
+            Assert.True(SpinWait.SpinUntil(() => !connection.IsConnected, 5000));
+
+            Assert.True(connection.ConnectServer(ip, 60502));
+            Assert.NotNull(connection.AddToSend(new HeartBeat(), 5000).End());
+            connection.Dispose();
+        }
+
+        [Fact]
+        public void AFrameSplitInsideItsMarkerAndLengthIsReadWhole()
+        {
+            string ip = ConfigurationManager.AppSettings.Get("ServerIP");
+            TcpListener listener = new TcpListener(IPAddress.Parse(ip), 0);
+            listener.Start();
+            Connection connection = new Connection();
+            Assert.True(connection.ConnectServer(ip, ((IPEndPoint)listener.LocalEndpoint).Port));
+            using (TcpClient peer = listener.AcceptTcpClient())
+            {
+                peer.NoDelay = true;
+                WriteOperation wo = connection.AddToSend(new HeartBeat(), 5000);
+                // The heartbeat comes back as its reply (10002): one marker byte, then the other
+                // with one length byte, then the rest, each in its own segment.
+                byte[] frame = new BinaryReader(peer.GetStream()).ReadBytes(16);
+                BitConverter.GetBytes((ushort)10002).CopyTo(frame, 6);
+                foreach (int[] part in new[] { new[] { 0, 1 }, new[] { 1, 2 }, new[] { 3, 13 } })
+                {
+                    peer.GetStream().Write(frame, part[0], part[1]);
+                    Thread.Sleep(100);
+                }
+                Assert.IsType<HeartBeat>(wo.End());
+            }
+            connection.Dispose();
+            listener.Stop();
+        }
+
+        [Fact]
+        public void AnOperationWithoutATimerEndsOnItsReplyAndADisposedOneStaysQuiet()
+        {
+            HeartBeat reply = new HeartBeat { Heartbeat = 7 };
+            WriteOperation single = new WriteOperation(0, 1, new HeartBeat());
+            single.AddMessage(reply);
+            Assert.Same(reply, single.End());
+
+            // The same reply in two big-message parts, handled as Connection does.
+            MemoryStream stream = new MemoryStream();
+            reply.Write(new BinaryWriter(stream));
+            WriteOperation split = new WriteOperation(0, 2, new HeartBeat());
+            for (ushort i = 0; i < 2; i++)
+            {
+                split.AddMessage(new BigMessage { PacketNum = 2, PacketIndex = i, AllDataSize = 16, DataBuffSize = 8, DataBuff = stream.ToArray().Skip(8 * i).Take(8).ToArray() });
+                if (!split.IsTransfercomplete)
+                {
+                    split.ContinuWait();
+                }
+            }
+            split.Complete();
+            Assert.Equal(7u, Assert.IsType<HeartBeat>(split.End()).Heartbeat);
+
+            WriteOperation disposed = new WriteOperation(50, 3, new HeartBeat());
+            ManualResetEvent ended = new ManualResetEvent(false);
+            disposed.EndEvent += (s, e) => ended.Set();
+            disposed.Dispose();
+            Assert.False(ended.WaitOne(300));
         }
 
         [Fact]

@@ -86,6 +86,8 @@ namespace Zaltetec.Monitoring.Client.Tests
             AwaitServerClosed();
 
             Assert.True(channel.Open(out error, false));
+            // The reopen's new connection keeps the subscriber and brings the reports it enables.
+            Next<WindFieldRealTimeReport>();
             Assert.True(SpinWait.SpinUntil(() => channel.Copyrightstatus != -1, 5000));
             Assert.Equal(1, channel.Copyrightstatus);
             Assert.Equal(1, Server.Sessions.Single().RunningReports);
