@@ -124,6 +124,7 @@ namespace Zaltetec.Monitoring.Client
 
             // 厂家名称char[64], utf8
             bufferTemp = Encoding.UTF8.GetBytes(CompanyName);
+            Array.Resize(ref bufferTemp, Math.Min(bufferTemp.Length, 64));
             Buffer.BlockCopy(bufferTemp, 0, buffer, i, bufferTemp.Length);
             i += bufferTemp.Length;
             if (bufferTemp.Length < 64)

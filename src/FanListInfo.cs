@@ -50,9 +50,10 @@ namespace Zaltetec.Monitoring.Client
             sourceArray = BitConverter.GetBytes(this.MntrProtocal);
             Buffer.BlockCopy(sourceArray, 0, buffer, offset, sourceArray.Length);
             offset += sourceArray.Length;
-            // DeviceNumber must be non-null. The text plus padding must fit in 20 bytes. An
-            // encoding over 20 bytes overflows the 32-byte buffer and BlockCopy throws.
+            // DeviceNumber must be non-null. The text plus padding fills 20 bytes; a longer
+            // encoding is cut at 20.
             sourceArray = Encoding.UTF8.GetBytes(this.DeviceNumber);
+            Array.Resize(ref sourceArray, Math.Min(sourceArray.Length, 20));
             Buffer.BlockCopy(sourceArray, 0, buffer, offset, sourceArray.Length);
             offset += sourceArray.Length;
             // Padding with zeros keeps the record at exactly 32 bytes. The new array is already

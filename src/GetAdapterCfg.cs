@@ -93,6 +93,7 @@ namespace Zaltetec.Monitoring.Client
         public GetAdapterCfgRequest()
         {
             Header = new MessageHeader();
+            Header.IdentifyCode = Identifier;
             Header.MsgType = 27;
 
             // Body is only the 4-byte version after the header.

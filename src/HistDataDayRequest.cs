@@ -47,7 +47,7 @@ namespace Zaltetec.Monitoring.Client
         {
             get { return paramNum; }
             // Header.Len is recomputed only when the value actually changes. With the default of 0
-            // it is never set here.
+            // the length set by the constructor stands.
             set
             {
                 if (paramNum != value)
@@ -96,7 +96,9 @@ namespace Zaltetec.Monitoring.Client
             // The header created by base() is replaced here, so MsgType 21 is set on this new
             // header.
             this.Header = new MessageHeader();
+            this.Header.IdentifyCode = Identifier;
             this.Header.MsgType = 21;
+            this.Header.Len = (UInt16)(MessageHeader.HeaderSize + 4 + 4 + 1 + 2 + 1);
         }
 
         public void Write(BinaryWriter writer)

@@ -16,8 +16,8 @@ namespace Zaltetec.Monitoring.Client
             }
             set
             {
-                // The length is updated only on a change, and only here. With paramNum left at 0
-                // the header length is never set by this class.
+                // The length is updated only on a change. With paramNum left at 0 the length set
+                // by the constructor stands.
                 if (paramNum != value)
                 {
                     paramNum = value;
@@ -108,7 +108,9 @@ namespace Zaltetec.Monitoring.Client
         public HistDataYearRequest()
         {
             Header = new MessageHeader();
+            Header.IdentifyCode = Identifier;
             Header.MsgType = 23;
+            Header.Len = (UInt16)(MessageHeader.HeaderSize + 4 + 4 + 1 + 2 + 1);
         }
 
         public void Write(BinaryWriter writer)

@@ -13,6 +13,7 @@ namespace Zaltetec.Monitoring.Client
         public InvComstsRequest()
         {
             base.Header = new MessageHeader();
+            base.Header.IdentifyCode = Identifier;
             base.Header.MsgType = 0x13;
             // The total length is header plus body. The body is 4 bytes because Period and
             // Reserved are 2 bytes each.

@@ -20,6 +20,7 @@ namespace Zaltetec.Monitoring.Client
         public GetPowerTrendChartRequest()
         {
             Header = new MessageHeader();
+            Header.IdentifyCode = Identifier;
             Header.MsgType = (byte)MessageType.GetPowerTrendChartReq;
             // The length counts the header plus the 1-byte ID and the 3 reserved bytes. It must
             // change if the body written in Write changes.

@@ -66,6 +66,7 @@ namespace Zaltetec.Monitoring.Client
             int position = 0;
 
             byte[] NodeName = Encoding.UTF8.GetBytes(this.NodeName);
+            Array.Resize(ref NodeName, Math.Min(NodeName.Length, 32));
             Buffer.BlockCopy(NodeName, 0, buffer, position, NodeName.Length);
             position += NodeName.Length;
             if (NodeName.Length < 32)

@@ -177,9 +177,10 @@ namespace Zaltetec.Monitoring.Client
             System.Buffer.BlockCopy(buff, 0, data, position, buff.Length);
             position += buff.Length;
 
-            // The summary takes a 32-byte slot, zero-padded when shorter. Longer text is not
-            // truncated and pushes Data past the allocated end.
+            // The summary takes a 32-byte slot, zero-padded when shorter. Longer text is cut at
+            // 32 bytes.
             buff = System.Text.Encoding.UTF8.GetBytes(this.ProblemResume);
+            Array.Resize(ref buff, Math.Min(buff.Length, 32));
             System.Buffer.BlockCopy(buff, 0, data, position, buff.Length);
             position += buff.Length;
             if (buff.Length < 32)

@@ -77,9 +77,9 @@ public class WFListInfo
         var dataTmp = BitConverter.GetBytes(this.PositionCode);
         System.Buffer.BlockCopy(dataTmp, 0, retData, lStart, dataTmp.Length);
         lStart += dataTmp.Length;
-        // The name is encoded as UTF-8; a name encoding to more than 64 bytes overruns its field
-        // and the later fields no longer fit in 80 bytes.
+        // The name is encoded as UTF-8; a name encoding to more than 64 bytes is cut at 64.
         dataTmp=System.Text.Encoding.UTF8.GetBytes(this.WindFarmName);
+        Array.Resize(ref dataTmp, Math.Min(dataTmp.Length, 64));
         System.Buffer.BlockCopy(dataTmp, 0, retData, lStart, dataTmp.Length);
         lStart += dataTmp.Length;
         // Shorter names are padded with zero bytes to the full 64, e.g. a 10-byte name gets 54 pad

@@ -61,6 +61,9 @@ namespace Zaltetec.Monitoring.Client
             // The defaults fix the widths of the reserved field and the password field.
             acRsv = new byte[2];
             Password = new byte[32];
+            PhoneRegisterID = "";
+            CellPhoneNumber = "";
+            MacAddr = "";
             stRoleInfo = new ST_ROLE_INFO();
             Header.MsgType = (ushort)MessageType.CldLogin;
         }
@@ -91,6 +94,7 @@ namespace Zaltetec.Monitoring.Client
             // The phone login ID takes a 32-byte field. Shorter values are zero-padded, so an ID
             // of 10 bytes gets 22 zero bytes.
             tempData = Encoding.UTF8.GetBytes(PhoneRegisterID);
+            Array.Resize(ref tempData, Math.Min(tempData.Length, 32));
             System.Buffer.BlockCopy(tempData, 0, data, currentCount, tempData.Length);
             currentCount += tempData.Length;
             // Padding is only added when the value is shorter than the field. A new array is
@@ -103,8 +107,9 @@ namespace Zaltetec.Monitoring.Client
                 currentCount += tempData.Length;
             }
 
-            // The password field is 32 bytes and is copied as given.
+            // The password field is 32 bytes and is copied as given, cut at 32 bytes.
             tempData = Password;
+            Array.Resize(ref tempData, Math.Min(tempData.Length, 32));
             System.Buffer.BlockCopy(tempData, 0, data, currentCount, tempData.Length);
             currentCount += tempData.Length;
             if (tempData.Length < 32)
@@ -117,6 +122,7 @@ namespace Zaltetec.Monitoring.Client
 
             // The cell number field is 12 bytes: an 11-digit number plus one zero byte.
             tempData = Encoding.UTF8.GetBytes(CellPhoneNumber);
+            Array.Resize(ref tempData, Math.Min(tempData.Length, 12));
             System.Buffer.BlockCopy(tempData, 0, data, currentCount, tempData.Length);
             currentCount += tempData.Length;
             if (tempData.Length < 12)
@@ -129,6 +135,7 @@ namespace Zaltetec.Monitoring.Client
 
             // The MAC address field is 16 bytes of UTF-8 text, zero-padded.
             tempData = Encoding.UTF8.GetBytes(MacAddr);
+            Array.Resize(ref tempData, Math.Min(tempData.Length, 16));
             System.Buffer.BlockCopy(tempData, 0, data, currentCount, tempData.Length);
             currentCount += tempData.Length;
             if (tempData.Length < 16)

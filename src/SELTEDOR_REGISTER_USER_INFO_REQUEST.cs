@@ -83,9 +83,10 @@ namespace Zaltetec.Monitoring.Client
             // 2 roles this gives 112 bytes.
             byte[] data = new byte[104 + 4 * this.stRoleInfo.lRoleNum];
             int position = 0;
-            // Strings longer than their slot are not cut. A name over 32 UTF-8 bytes shifts every
-            // later field and can overrun the buffer. A null string also makes GetBytes throw.
+            // Strings longer than their slot are cut at its end, so every field keeps its place.
+            // A null string makes GetBytes throw.
             byte[] buff = System.Text.Encoding.UTF8.GetBytes(this.UserName);
+            Array.Resize(ref buff, Math.Min(buff.Length, 32));
             System.Buffer.BlockCopy(buff, 0, data, position, buff.Length);
             position += buff.Length;
             if (buff.Length < 32)
@@ -100,6 +101,7 @@ namespace Zaltetec.Monitoring.Client
             }
 
             buff = this.Password;
+            Array.Resize(ref buff, Math.Min(buff.Length, 32));
             System.Buffer.BlockCopy(buff, 0, data, position, buff.Length);
             position += buff.Length;
             if (buff.Length < 32)
@@ -129,6 +131,7 @@ namespace Zaltetec.Monitoring.Client
             position += buff.Length;
 
             buff = System.Text.Encoding.UTF8.GetBytes(this.CellPhoneNumber);
+            Array.Resize(ref buff, Math.Min(buff.Length, 12));
             System.Buffer.BlockCopy(buff, 0, data, position, buff.Length);
             position += buff.Length;
             if (buff.Length < 12)
@@ -140,6 +143,7 @@ namespace Zaltetec.Monitoring.Client
             }
 
             buff = System.Text.Encoding.UTF8.GetBytes(this.MacAddr);
+            Array.Resize(ref buff, Math.Min(buff.Length, 16));
             System.Buffer.BlockCopy(buff, 0, data, position, buff.Length);
             position += buff.Length;
             if (buff.Length < 16)

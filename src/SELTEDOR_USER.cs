@@ -275,6 +275,7 @@ namespace Zaltetec.Monitoring.Client
             // IPAddress.None gives a 4-byte address, so Write still emits 4 address bytes when
             // none was set.
             IpAddr = IPAddress.None;
+            ConvName = "";
         }
 
 

@@ -67,6 +67,7 @@ namespace Zaltetec.Monitoring.Client
             position += uIpAddrData.Length;
 
             byte[] cConvNameData = Encoding.UTF8.GetBytes(cConvName);
+            Array.Resize(ref cConvNameData, Math.Min(cConvNameData.Length, 32));
             Buffer.BlockCopy(cConvNameData, 0, buffer, position, cConvNameData.Length);
             position += cConvNameData.Length;
             if (cConvNameData.Length < 32)

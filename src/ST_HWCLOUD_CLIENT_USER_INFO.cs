@@ -87,11 +87,10 @@ namespace Zaltetec.Monitoring.Client
             {
                 len = 31;
             }
-            // An empty password becomes null, not a zero-length array, so GetBuffer on such a
-            // record throws.
+            // An empty password becomes a zero-length array.
             if (len == -1)
             {
-                this.Password = null;
+                this.Password = new byte[0];
             }
             else
             {
@@ -122,9 +121,10 @@ namespace Zaltetec.Monitoring.Client
         {
             byte[] buffer = new byte[84];
             int ofs = 0;
-            // A name longer than 32 encoded bytes overruns into the password field and shifts
-            // everything after it, or throws once past 84 bytes.
+            // A name longer than 32 encoded bytes is cut at 32, so the later fields keep their
+            // places.
             byte[] tmpbuf = System.Text.Encoding.UTF8.GetBytes(this.UserName);
+            Array.Resize(ref tmpbuf, Math.Min(tmpbuf.Length, 32));
             System.Buffer.BlockCopy(tmpbuf, 0, buffer, ofs, tmpbuf.Length);
             ofs += tmpbuf.Length;
             if (tmpbuf.Length < 32)
@@ -134,6 +134,7 @@ namespace Zaltetec.Monitoring.Client
                 ofs += tmpbuf.Length;
             }
             tmpbuf = this.Password;
+            Array.Resize(ref tmpbuf, Math.Min(tmpbuf.Length, 32));
             System.Buffer.BlockCopy(tmpbuf, 0, buffer, ofs, tmpbuf.Length);
             ofs += tmpbuf.Length;
             if (tmpbuf.Length < 32)
@@ -157,6 +158,7 @@ namespace Zaltetec.Monitoring.Client
             System.Buffer.BlockCopy(tmpbuf, 0, buffer, ofs, tmpbuf.Length);
             ofs += tmpbuf.Length;
             tmpbuf = System.Text.Encoding.UTF8.GetBytes(this.CellPhoneNumber);
+            Array.Resize(ref tmpbuf, Math.Min(tmpbuf.Length, 12));
             System.Buffer.BlockCopy(tmpbuf, 0, buffer, ofs, tmpbuf.Length);
             ofs += tmpbuf.Length;
             if (tmpbuf.Length < 12)

@@ -111,6 +111,7 @@ namespace Zaltetec.Monitoring.Client
             : base()
         {
             Header = new MessageHeader();
+            Header.IdentifyCode = Identifier;
             Header.MsgType = 17;
             Header.Len = (ushort)(MessageHeader.HeaderSize + 4);
 

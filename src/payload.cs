@@ -602,7 +602,7 @@ namespace Zaltetec.Monitoring.Client
             set
             {
                 // Len is recomputed only when the value changes. Setting 0 on a fresh instance,
-                // where paramNum already starts at 0, leaves Header.Len as it was.
+                // where paramNum already starts at 0, leaves the constructor's Header.Len.
                 if (paramNum != value)
                 {
                     paramNum = value;
@@ -635,7 +635,9 @@ namespace Zaltetec.Monitoring.Client
             // writes Header.Len. Object initializers run after this constructor, so they can set
             // ParamNum.
             Header = new MessageHeader();
+            Header.IdentifyCode = Identifier;
             Header.MsgType = (ushort)MessageType.HistDataMonthReq;
+            Header.Len = (ushort)(MessageHeader.HeaderSize + 4 + 4 + 1 + 2 + 1);
         }
 
         /// <summary>
@@ -676,6 +678,7 @@ namespace Zaltetec.Monitoring.Client
         public GetServerConfigRequest()
         {
             Header = new MessageHeader();
+            Header.IdentifyCode = Identifier;
             Header.MsgType = (ushort)MessageType.GetServerConfigVersionReq;
             // The body is the 4-byte FileType, so Len is 8 + 4 = 12.
             Header.Len = (ushort)(MessageHeader.HeaderSize + 4);

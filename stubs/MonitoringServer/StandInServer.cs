@@ -223,7 +223,7 @@ namespace Zaltetec.Monitoring.StandIn
                     }
                 }
             }
-            catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is EndOfStreamException)
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is EndOfStreamException || e is ArgumentException)
             {
             }
             finally

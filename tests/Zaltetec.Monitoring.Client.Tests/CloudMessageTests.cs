@@ -41,10 +41,11 @@ namespace Zaltetec.Monitoring.Client.Tests
             }
         }
 
+        // Text longer than its field is cut at the field's end.
         static void Text(BinaryWriter w, string text, int width)
         {
             byte[] field = new byte[width];
-            Encoding.UTF8.GetBytes(text).CopyTo(field, 0);
+            Encoding.UTF8.GetBytes(text).Take(width).ToArray().CopyTo(field, 0);
             w.Write(field);
         }
 
@@ -542,6 +543,40 @@ namespace Zaltetec.Monitoring.Client.Tests
             // Acknowledging the maintenance notice sends its maintenance payload back.
             ST_SELTEDOR_NEW_NOTICE_ACK ack = new ST_SELTEDOR_NEW_NOTICE_ACK { stQuicklyConfirmInfo = Cq, stNoticeData = maintained.stNoticeData };
             Assert.Equal(Bin(w => { w.Write(7); w.Write(9); w.Write(8); w.Write((short)3); w.Write((short)9); w.Write(77); }), ack.GetMaintainBuffer());
+        }
+
+        [Fact]
+        public void TextOverItsFieldIsCutAndUnsetTextIsEmpty()
+        {
+            // 22 CJK characters take 66 UTF-8 bytes, more than any text field holds.
+            string name = new string('风', 22);
+            string phone = "+8613800138000";
+            string mac = "00-1A-2B-3C-4D-5E";
+            byte[] password = Enumerable.Repeat((byte)0xA5, 44).ToArray();
+            Assert.Equal(Bin(w => { w.Write(-1); Text(w, name, 64); w.Write((short)2); w.Write((byte)1); w.Write((byte)0); }), new CompanyInfo { PositionCode = -1, CompanyName = name, Index = 2, Type = 1 }.GetBuffer());
+            Assert.Equal(Bin(w => { w.Write(10); Text(w, name, 64); w.Write((short)3); w.Write((byte)1); w.Write((byte)2); w.Write((short)120); w.Write((short)30); w.Write(0x0A000001); }),
+                new WFListInfo { PositionCode = 10, WindFarmName = name, Index = 3, Type = 1, cServerType = 2, nLongitude = 120, nLatitude = 30, lServerIPAddr = 0x0A000001 }.GetBuffer());
+            Assert.Equal(Bin(w => { w.Write((sbyte)1); w.Write((byte)0); w.Write((short)9); w.Write(1500); w.Write(2); Text(w, name, 20); }),
+                new FanListInfo { cType = 1, WindTurbineID = 9, DeviceModel = 1500, MntrProtocal = 2, DeviceNumber = name }.GetBuffer());
+            Assert.Equal(Bin(w => { Text(w, name, 32); w.Write((short)0); w.Write((short)1); w.Write((short)2); w.Write((short)-1); }),
+                new ORGANIZATION_TREE_NODE { NodeName = name, nNodeLevel = 0, nNodeID = 1, nSubNodeNum = 2, nFatherNodeID = -1 }.GetBuffer());
+            Assert.Equal(Bin(w => { w.Write((short)9); w.Write((short)1); w.Write(0x0A000009); Text(w, name, 32); }), new SET_ADAPER_INFO { nConvID = 9, nEnable = 1, uIpAddr = 0x0A000009, cConvName = name }.GetBuffer());
+            Assert.Equal(Bin(w => { Text(w, name, 32); w.Write(password, 0, 32); w.Write((short)8); w.Write((byte)0); w.Write((byte)1); w.Write(42); Text(w, phone, 12); Text(w, mac, 16); Roles(w, 5); }),
+                new SELTEDOR_REGISTER_USER_INFO_REQUEST { UserName = name, Password = password, CompanyID = 8, cRegisterType = 1, lUserID = 42, CellPhoneNumber = phone, MacAddr = mac, stRoleInfo = Roles(5) }.GetBuffer());
+            Assert.Equal(Bin(w => { w.Write((byte)3); w.Write((byte)0); w.Write((short)0); Text(w, name, 32); w.Write(password, 0, 32); Text(w, phone, 12); Text(w, mac, 16); Roles(w, 5); }),
+                new SELTEDOR_LOGIN_USER_INFO_REQUEST { cClientType = 3, PhoneRegisterID = name, Password = password, CellPhoneNumber = phone, MacAddr = mac, stRoleInfo = Roles(5) }.GetBuffer());
+            Assert.Equal(Bin(w => { Text(w, name, 32); w.Write(password, 0, 32); w.Write(42); w.Write((byte)3); w.Write((byte)0x21); w.Write((short)8); Text(w, phone, 12); }),
+                new ST_HWCLOUD_CLIENT_USER_INFO { UserName = name, Password = password, UserID = 42, UserRole = 3, ComboParam = 0x21, CompanyID = 8, CellPhoneNumber = phone }.GetBuffer());
+            byte[] build = new SELTEDOR_BUILD_MAINTENANCE_REQUEST { stQuicklyConfirmInfo = Cq, Rsv = new byte[3], ProblemResume = name, Data = new byte[] { 0x41, 0x42 } }.GetBuffer();
+            Assert.Equal(Bin(w => { Text(w, name, 32); w.Write(new byte[] { 0x41, 0x42 }); }), build.Skip(build.Length - 34));
+
+            // A login built without its text fields sends them empty; a user read with an empty
+            // password is written back as it came.
+            Assert.Equal(Bin(w => { w.Write(new byte[4]); w.Write(new byte[92]); Roles(w); }), new SELTEDOR_LOGIN_USER_INFO_REQUEST().GetBuffer());
+            byte[] user = Bin(w => { Text(w, "bob", 32); w.Write(new byte[32]); w.Write(43); w.Write((byte)1); w.Write((byte)0); w.Write((short)8); Text(w, "", 12); });
+            ST_HWCLOUD_CLIENT_USER_INFO read = new ST_HWCLOUD_CLIENT_USER_INFO();
+            read.Read(new BinaryReader(new MemoryStream(user)));
+            Assert.Equal(user, read.GetBuffer());
         }
 
         [Fact]

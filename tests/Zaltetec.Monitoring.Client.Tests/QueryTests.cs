@@ -58,6 +58,10 @@ namespace Zaltetec.Monitoring.Client.Tests
 
             HistDataMonthResponse month = channel.GetHisMonthData(new HistDataMonthRequest { MinTime = Jan1, MaxTime = Jan1 + 3 * 21600, ParamNum = 2, HistPointInfos = Points() });
             Assert.Equal(new[] { 1700, 1701, 1702, 1703, 0 }, month.HistDayRecords[0].ParamValue.Take(5));
+            // Without points each request is still framed by its length.
+            Assert.Equal(0, channel.GetHistDayData(new HistDataDayRequest { MinTime = Jan1, MaxTime = Jan1 + 3600 }).RecordNum);
+            Assert.Equal(0, channel.GetHisMonthData(new HistDataMonthRequest { MinTime = Jan1, MaxTime = Jan1 + 3600 }).RecordNum);
+            Assert.Equal(0, channel.GetHisYearData(new HistDataYearRequest { MinTime = Jan1, MaxTime = Jan1 + 3600 }).RecordNum);
 
             HistDataYearRequest yearRequest = new HistDataYearRequest { MinTime = Jan1, MaxTime = Jan1 + 172800, ParamNum = 1, HistPointInfos = Points() };
             Assert.Equal(new[] { 1700, 1701, 0 }, channel.GetHisYearData(yearRequest).HistDayRecords[0].ParamValue.Take(3));
