@@ -51,7 +51,7 @@ namespace Zaltetec.Monitoring.Client
         }
         public BigMessage() : base()
         {
-            this.Header.MsgType = 102;
+            this.Header.MsgType = (ushort)MessageType.BigDataMessage;
         }
         /// <summary>
         /// Field order here must match Read exactly. CompState comes before DataBuffSize, not next

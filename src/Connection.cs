@@ -718,25 +718,25 @@ namespace Zaltetec.Monitoring.Client
             ushort msgtype = BitConverter.ToUInt16(messageChunk, 6);
             uint uuid = BitConverter.ToUInt32(messageChunk, 8);
 
-            switch (msgtype)
+            switch ((MessageType)msgtype)
             {
                 // These types are acknowledgements that keep the matching request waiting without
                 // completing it.
-                case 6:
-                case 8:
-                case 9:
-                case 17:
-                case 21:
-                case 22:
-                case 23:
-                case 30:
-                case 50:
-                case 51:
-                case 53:
-                case 54:
-                case 55:
-                case 56:
-                case 57:
+                case MessageType.EventReq:
+                case MessageType.WaveListReq:
+                case MessageType.WaveDataReq:
+                case MessageType.GetServerFileConfReq:
+                case MessageType.HistDataDayReq:
+                case MessageType.HistDataMonthReq:
+                case MessageType.HistDataYearReq:
+                case MessageType.FaultStatisticReq:
+                case MessageType.CldMaintainListReq:
+                case MessageType.CldMaintainDataReq:
+                case MessageType.CldMaintainEventLogReq:
+                case MessageType.CldMaintainWaveListReq:
+                case MessageType.CldMaintainWaveDataReq:
+                case MessageType.CldMaintainAppendixListReq:
+                case MessageType.CldMaintainAppendixDataReq:
                     lock (this.sendedRequestsQueue)
                     {
                         if (this.sendedRequestsQueue.ContainsKey(uuid))
@@ -772,7 +772,8 @@ namespace Zaltetec.Monitoring.Client
             }
 
             //数据上报的不算，收到之后直接抛出去
-            if (msgtype == 100 || msgtype == 19 || msgtype == 31 || msgtype == 29)
+            if (msgtype == (ushort)MessageType.WFRealData || msgtype == (ushort)MessageType.InvComSts
+                || msgtype == (ushort)MessageType.CopyRightInfoReport || msgtype == (ushort)MessageType.ConfigChanged)
             {
                 if (this.Report != null)
                 {
@@ -801,7 +802,7 @@ namespace Zaltetec.Monitoring.Client
 
                         // Type 102 comes in several parts; parts are collected until
                         // IsTransfercomplete, and each partial reply extends the wait.
-                        if (msgtype != 102)
+                        if (msgtype != (ushort)MessageType.BigDataMessage)
                         {
                             this.sendedRequestsQueue.Remove(uuid);
                             wo.Complete(message);//包发送完毕，触发服务器发完事件

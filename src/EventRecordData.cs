@@ -73,7 +73,7 @@ namespace Zaltetec.Monitoring.Client
 
         public EventRecordDataRequest()
         {
-            Header.MsgType = 6;
+            Header.MsgType = (ushort)MessageType.EventReq;
             // Body length is 16 bytes: 4+4 for the times, 2 for the code, 1+1 for type and state,
             // 2 for InvFrom, 1+1 for DevFrom and Rsv. It must match what Write emits.
             Header.Len = (ushort)(MessageHeader.HeaderSize + 4 + 4 + 2 + 1 + 1 + 2 + 1 + 1);

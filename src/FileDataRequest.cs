@@ -11,7 +11,7 @@ namespace Zaltetec.Monitoring.Client
 
         public FileDataRequest()
         {
-            base.Header.MsgType = 9;
+            base.Header.MsgType = (ushort)MessageType.WaveDataReq;
             // The body is the 4-byte FileID that Write emits.
             base.Header.Len = (ushort)(4 + MessageHeader.HeaderSize);
             this.FileID = 0;

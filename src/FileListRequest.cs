@@ -26,7 +26,7 @@ namespace Zaltetec.Monitoring.Client
 
         public FileListRequest()
         {
-            this.Header.MsgType = 8;
+            this.Header.MsgType = (ushort)MessageType.WaveListReq;
             // Body size 4 + 4 + 2 + 2 + 2 + 2 = 16; keep in step with Write and GetBuffer if a
             // field is added.
             this.Header.Len = (UInt16)(MessageHeader.HeaderSize + 4 + 4 + 2 + 2 + 2 + 2);

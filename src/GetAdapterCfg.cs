@@ -94,7 +94,7 @@ namespace Zaltetec.Monitoring.Client
         {
             Header = new MessageHeader();
             Header.IdentifyCode = Identifier;
-            Header.MsgType = 27;
+            Header.MsgType = (ushort)MessageType.GetAdaptorConfigReq;
 
             // Body is only the 4-byte version after the header.
             Header.Len = (ushort)(MessageHeader.HeaderSize + 4);

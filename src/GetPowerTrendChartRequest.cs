@@ -21,7 +21,7 @@ namespace Zaltetec.Monitoring.Client
         {
             Header = new MessageHeader();
             Header.IdentifyCode = Identifier;
-            Header.MsgType = (byte)MessageType.GetPowerTrendChartReq;
+            Header.MsgType = (ushort)MessageType.GetPowerTrendChartReq;
             // The length counts the header plus the 1-byte ID and the 3 reserved bytes. It must
             // change if the body written in Write changes.
             Header.Len = (ushort)(MessageHeader.HeaderSize + 1 + 3);

@@ -19,7 +19,7 @@ namespace Zaltetec.Monitoring.Client
         {
             // The body is only the 4-byte reserve, so the length is the header size plus 4.
             Header.Len = (UInt16)(MessageHeader.HeaderSize + 4);
-            Header.MsgType = 32;
+            Header.MsgType = (ushort)MessageType.GetUserInfoReq;
         }
 
         public void Write(BinaryWriter writer)

@@ -9,7 +9,7 @@ namespace Zaltetec.Monitoring.Client
 
         public HeartBeat()
         {
-            Header.MsgType = 2;
+            Header.MsgType = (ushort)MessageType.HeartBeat;
 
             // Length is the header plus one 4-byte heartbeat counter.
             Header.Len = (ushort)(MessageHeader.HeaderSize + 4);

@@ -97,7 +97,7 @@ namespace Zaltetec.Monitoring.Client
             // header.
             this.Header = new MessageHeader();
             this.Header.IdentifyCode = Identifier;
-            this.Header.MsgType = 21;
+            this.Header.MsgType = (ushort)MessageType.HistDataDayReq;
             this.Header.Len = (UInt16)(MessageHeader.HeaderSize + 4 + 4 + 1 + 2 + 1);
         }
 

@@ -109,7 +109,7 @@ namespace Zaltetec.Monitoring.Client
         {
             Header = new MessageHeader();
             Header.IdentifyCode = Identifier;
-            Header.MsgType = 23;
+            Header.MsgType = (ushort)MessageType.HistDataYearReq;
             Header.Len = (UInt16)(MessageHeader.HeaderSize + 4 + 4 + 1 + 2 + 1);
         }
 

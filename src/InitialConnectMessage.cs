@@ -69,7 +69,7 @@ namespace Zaltetec.Monitoring.Client
 
         public InitialConnectMessage()
         {
-            this.Header.MsgType = 1;
+            this.Header.MsgType = (ushort)MessageType.InitialConnect;
             // Length is header plus five 4-byte version fields plus 44 bytes, which covers the
             // server-type byte and the 43 reserved bytes.
             this.Header.Len = (ushort)(MessageHeader.HeaderSize + 4 + 4 + 4 + 4 + 4+44);

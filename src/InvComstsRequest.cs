@@ -14,7 +14,7 @@ namespace Zaltetec.Monitoring.Client
         {
             base.Header = new MessageHeader();
             base.Header.IdentifyCode = Identifier;
-            base.Header.MsgType = 0x13;
+            base.Header.MsgType = (ushort)MessageType.InvComSts;
             // The total length is header plus body. The body is 4 bytes because Period and
             // Reserved are 2 bytes each.
             base.Header.Len = (ushort)(4 + MessageHeader.HeaderSize);

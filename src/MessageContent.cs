@@ -9,7 +9,7 @@ namespace Zaltetec.Monitoring.Client
         public LoginRequest()
         {
             this.Header.Len = (ushort)(MessageHeader.HeaderSize + 64 + 64);
-            this.Header.MsgType = 3;
+            this.Header.MsgType = (ushort)MessageType.Login;
         }
 
         string userName;

@@ -12,7 +12,7 @@ namespace Zaltetec.Monitoring.Client
     {
         public SELTEDOR_SET_USERPERMISSION_MSGMAP_REQUEST()
         {
-            this.Header.MsgType = (byte)MessageType.CldSetUserPmsMsgmap;
+            this.Header.MsgType = (ushort)MessageType.CldSetUserPmsMsgmap;
 
         }
         public int PermissionNum { get; set; }

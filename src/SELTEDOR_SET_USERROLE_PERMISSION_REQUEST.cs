@@ -19,7 +19,7 @@ namespace Zaltetec.Monitoring.Client
             // 4 bytes for the role and reserved fields, plus 0x40 bytes for 16 permission words at
             // 4 bytes each, which is 64.
             base.Header.Len = (ushort)(MessageHeader.HeaderSize + 4 + 0x40);
-            base.Header.MsgType = 0x4e;
+            base.Header.MsgType = (ushort)MessageType.CldSetUserRolePms;
         }
 
         public void Write(BinaryWriter writer)

@@ -92,7 +92,7 @@ namespace Zaltetec.Monitoring.Client
         /// </summary>
         public SendBigDataRequest()
         {
-            this.Header.MsgType = 103;
+            this.Header.MsgType = (ushort)MessageType.SendBigData;
             this.PacketSize = SendBigDataRequest.PartitionSize;
         }
 

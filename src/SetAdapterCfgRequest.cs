@@ -37,7 +37,7 @@ namespace Zaltetec.Monitoring.Client
 
         public SetAdapterCfgRequest()
         {
-            Header.MsgType = 28;
+            Header.MsgType = (ushort)MessageType.SetAdaptorConfigReq;
         }
 
         public void Write(BinaryWriter writer)

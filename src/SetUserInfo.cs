@@ -74,7 +74,7 @@ namespace Zaltetec.Monitoring.Client
 
         public SetUserInfoRequest()
         {
-            Header.MsgType = (ushort)(0x21);
+            Header.MsgType = (ushort)MessageType.SetUserInfoReq;
             RecordSize = (ushort)(4 + UserInfo.Length);
 
         }
@@ -112,7 +112,7 @@ namespace Zaltetec.Monitoring.Client
         {
             Header = new MessageHeader();
             Header.IdentifyCode = Identifier;
-            Header.MsgType = 17;
+            Header.MsgType = (ushort)MessageType.GetServerFileConfReq;
             Header.Len = (ushort)(MessageHeader.HeaderSize + 4);
 
         }

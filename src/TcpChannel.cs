@@ -360,7 +360,7 @@ namespace Zaltetec.Monitoring.Client
 
         void connection_Report(object sender, ReportArgs e)
         {
-            if (e.Message.Header.MsgType == (byte)MessageType.CopyRightInfoReport)
+            if (e.Message.Header.MsgType == (ushort)MessageType.CopyRightInfoReport)
             {
                 this.Copyrightstatus = ((CopyRightInfoReport)e.Message).Status;
             }

@@ -34,7 +34,7 @@ namespace Zaltetec.Monitoring.Client
 
         public WindfieldDataMessage()
         {
-            this.Header.MsgType = 4;
+            this.Header.MsgType = (ushort)MessageType.WindfieldDataReq;
             // Len must match Write: header plus two 2-byte fields.
             this.Header.Len = (UInt16)(MessageHeader.HeaderSize + 2 + 2);
         }
