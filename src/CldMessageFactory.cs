@@ -92,16 +92,16 @@ namespace Zaltetec.Monitoring.Client
             // lookup below.
             CldMessageType cldmtype = (CldMessageType)mtype;
             IResponse message = null;
-            System.Type m_type = null;
+            System.Type responseType = null;
             if (typedic.ContainsKey(cldmtype))
             {
-                m_type = typedic[cldmtype];
+                responseType = typedic[cldmtype];
             }
-            if (m_type != null)
+            if (responseType != null)
             {
                 // The mapped type needs a public parameterless constructor, otherwise
                 // Activator.CreateInstance throws rather than returning null.
-                message = Activator.CreateInstance(m_type) as IResponse;
+                message = Activator.CreateInstance(responseType) as IResponse;
             }
             return message;
         }

@@ -5,9 +5,7 @@ namespace Zaltetec.Monitoring.Client
     using System.Diagnostics;
     using System.IO;
     using System.Linq;
-    using System.Linq.Expressions;
     using System.Net.Sockets;
-    using System.Reflection.Emit;
     using System.Threading;
 
     using Zaltetec.Monitoring.Log;
@@ -119,24 +117,24 @@ namespace Zaltetec.Monitoring.Client
                     }
                     catch (System.InvalidOperationException e)
                     {
-                        Zaltetec.Monitoring.Log.SingletonLogger.Instance.Info(e.Message);
+                        SingletonLogger.Instance.Info(e.Message);
                     }
 
                     client.Close();
                 }
 
-                lock (sendedRequestsQueue)
+                lock (sentRequests)
                 {
                     // Every request already on the wire is completed with a null response so its
                     // waiters are released instead of running to timeout. A copy is completed,
                     // since completion raises EndEvent, which removes from this same dictionary
                     // under the lock already held.
-                    foreach (WriteOperation wo in sendedRequestsQueue.Values.ToList())
+                    foreach (WriteOperation wo in sentRequests.Values.ToList())
                     {
                         wo.Complete(null);
                     }
 
-                    sendedRequestsQueue.Clear();
+                    sentRequests.Clear();
                 }
 
                 lock (sendingRequestsQueue)
@@ -328,12 +326,12 @@ namespace Zaltetec.Monitoring.Client
             var messagebytes = MessageToByte(wo.MessageBody);
             // Registered before the bytes are written, so a reply that is parsed at once finds its
             // entry.
-            lock (this.sendedRequestsQueue)
+            lock (this.sentRequests)
             {
                 MessageBase mb = wo.MessageBody as MessageBase;
                 // Dictionary.Add throws on a duplicate IdentifyCode; the exception reaches
                 // WriteQueuedMessages, which cleans up the connection.
-                this.sendedRequestsQueue.Add(mb.Header.IdentifyCode, wo);
+                this.sentRequests.Add(mb.Header.IdentifyCode, wo);
             }
             try
             {
@@ -362,9 +360,9 @@ namespace Zaltetec.Monitoring.Client
             // Raised when a WriteOperation ends, such as by timeout, so it no longer sits in the
             // pending table.
             var wo = sender as WriteOperation;
-            lock (this.sendedRequestsQueue)
+            lock (this.sentRequests)
             {
-                this.sendedRequestsQueue.Remove(wo.RequestId);
+                this.sentRequests.Remove(wo.RequestId);
             }
         }
 
@@ -379,7 +377,7 @@ namespace Zaltetec.Monitoring.Client
                 {
                     // A single BeginRead may return fewer than 2 bytes; the completion reads the
                     // missing one.
-                    IAsyncResult ar = this.networkstream.BeginRead(this.startbytes, 0, 2, new AsyncCallback(this.ReadStartComplete), this.networkstream);
+                    this.networkstream.BeginRead(this.startbytes, 0, 2, new AsyncCallback(this.ReadStartComplete), this.networkstream);
                 }
             }
             catch
@@ -397,7 +395,7 @@ namespace Zaltetec.Monitoring.Client
             {
                 if (this.networkstream.CanRead)
                 {
-                    IAsyncResult ar = this.networkstream.BeginRead(this.lengthbytes, 0, 2, new AsyncCallback(this.ReadLengthComplete), this.networkstream);
+                    this.networkstream.BeginRead(this.lengthbytes, 0, 2, new AsyncCallback(this.ReadLengthComplete), this.networkstream);
                 }
             }
             catch
@@ -418,7 +416,7 @@ namespace Zaltetec.Monitoring.Client
                 {
                     // Continues filling databytes at offset receiveddata, so a body split over
                     // several reads builds up in place.
-                    IAsyncResult ar = this.networkstream.BeginRead(this.databytes, this.receiveddata, count, new AsyncCallback(this.ReadDataComplete), this.networkstream);
+                    this.networkstream.BeginRead(this.databytes, this.receiveddata, count, new AsyncCallback(this.ReadDataComplete), this.networkstream);
                 }
             }
             catch
@@ -544,8 +542,8 @@ namespace Zaltetec.Monitoring.Client
 
                 if (this.datacount <= this.receiveddata)
                 {
-                    // Parsed before databytes is reset, since StartParseMessag copies out of it.
-                    this.StartParseMessag();
+                    // Parsed before databytes is reset, since StartParseMessage copies out of it.
+                    this.StartParseMessage();
                     this.datacount = 0;
                     this.receiveddata = 0;
                     this.databytes = null;
@@ -565,7 +563,7 @@ namespace Zaltetec.Monitoring.Client
         /// Rebuilds the whole frame as marker, length and body, so offsets match the wire. Example:
         /// a 20-byte body gives a 24-byte region with the type at offset 6 and the id at offset 8.
         /// </summary>
-        private void StartParseMessag()
+        private void StartParseMessage()
         {
             try
             {
@@ -633,13 +631,13 @@ namespace Zaltetec.Monitoring.Client
         /// </summary>
         public static string ToString(byte[] bytes)
         {
-            var tem = "";
+            var hex = "";
             for (int i = 0; i < bytes.Length; i++)
             {
-                tem += bytes[i].ToString("X2");
+                hex += bytes[i].ToString("X2");
             }
 
-            return tem;
+            return hex;
         }
         /// <summary>
         /// Blocking read loop that uses br directly; it runs until isExit is set or a read fails.
@@ -737,11 +735,11 @@ namespace Zaltetec.Monitoring.Client
                 case MessageType.CldMaintainWaveDataReq:
                 case MessageType.CldMaintainAppendixListReq:
                 case MessageType.CldMaintainAppendixDataReq:
-                    lock (this.sendedRequestsQueue)
+                    lock (this.sentRequests)
                     {
-                        if (this.sendedRequestsQueue.ContainsKey(uuid))
+                        if (this.sentRequests.ContainsKey(uuid))
                         {
-                            this.sendedRequestsQueue[uuid].ContinuWait();
+                            this.sentRequests[uuid].ContinuWait();
                         }
                     }
 
@@ -782,29 +780,29 @@ namespace Zaltetec.Monitoring.Client
 
                 // A type 19 frame also answers the InvComstsRequest (type 19) that waits under its
                 // IdentifyCode, so EnableInvReport(InvComstsRequest) gets the first report.
-                lock (this.sendedRequestsQueue)
+                lock (this.sentRequests)
                 {
                     WriteOperation wo;
-                    if (this.sendedRequestsQueue.TryGetValue(uuid, out wo) && (wo.MessageBody as MessageBase).Header.MsgType == msgtype)
+                    if (this.sentRequests.TryGetValue(uuid, out wo) && (wo.MessageBody as MessageBase).Header.MsgType == msgtype)
                     {
-                        this.sendedRequestsQueue.Remove(uuid);
+                        this.sentRequests.Remove(uuid);
                         wo.Complete(message);
                     }
                 }
             }
             else
             {
-                lock (this.sendedRequestsQueue)
+                lock (this.sentRequests)
                 {
-                    if (this.sendedRequestsQueue.ContainsKey(uuid))
+                    if (this.sentRequests.ContainsKey(uuid))
                     {
-                        var wo = this.sendedRequestsQueue[uuid];
+                        var wo = this.sentRequests[uuid];
 
                         // Type 102 comes in several parts; parts are collected until
                         // IsTransfercomplete, and each partial reply extends the wait.
                         if (msgtype != (ushort)MessageType.BigDataMessage)
                         {
-                            this.sendedRequestsQueue.Remove(uuid);
+                            this.sentRequests.Remove(uuid);
                             wo.Complete(message);//包发送完毕，触发服务器发完事件
                         }
                         else
@@ -812,7 +810,7 @@ namespace Zaltetec.Monitoring.Client
                             wo.AddMessage(message as MessageBase);
                             if (wo.IsTransfercomplete)
                             {
-                                this.sendedRequestsQueue.Remove(uuid);
+                                this.sentRequests.Remove(uuid);
                                 wo.Complete();
                             }
                             else
@@ -900,7 +898,7 @@ namespace Zaltetec.Monitoring.Client
         /// <summary>
         /// 键值对，key是唯一标识，value是writeoperation
         /// </summary>
-        private Dictionary<uint, WriteOperation> sendedRequestsQueue = new Dictionary<uint, WriteOperation>();
+        private Dictionary<uint, WriteOperation> sentRequests = new Dictionary<uint, WriteOperation>();
 
         /// <summary>
         /// 存储传输中的消息

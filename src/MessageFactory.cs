@@ -81,16 +81,16 @@ namespace Zaltetec.Monitoring.Client
             // values simply miss the dictionary lookup.
             MessageType type = (MessageType)mtype;
             IResponse response = null;
-            Type type2 = null;
+            Type responseType = null;
             if (typedic.ContainsKey(type))
             {
-                type2 = typedic[type];
+                responseType = typedic[type];
             }
-            if (type2 != null)
+            if (responseType != null)
             {
                 // Needs a public parameterless constructor on the mapped type. Each call returns a
                 // fresh instance, so no state is shared between messages.
-                response = Activator.CreateInstance(type2) as IResponse;
+                response = Activator.CreateInstance(responseType) as IResponse;
             }
             return response;
         }

@@ -8,9 +8,9 @@ namespace Zaltetec.Monitoring.Client
     public class ReportArgs : EventArgs
     {
         private MessageBase msg;
-        public ReportArgs(MessageBase mesasge)
+        public ReportArgs(MessageBase message)
         {
-            msg = mesasge;  
+            msg = message;  
         }
         public MessageBase Message
         {

@@ -60,7 +60,7 @@ namespace Zaltetec.Monitoring.Client
                     if (StateChanged != null)
                     {
                         StateChanged(this,
-                            new ConnectionStatesArgs((this.isOpen == true) ? ConnectionState.Connected : ConnectionState.DisConnected));
+                            new ConnectionStatesArgs(this.isOpen ? ConnectionState.Connected : ConnectionState.DisConnected));
                     }
                 }
             }
@@ -150,7 +150,7 @@ namespace Zaltetec.Monitoring.Client
                 this.IsOpen = true;
                 // The first handshake is checked for -2 alone, so a protocol mismatch fails at
                 // once instead of being retried.
-                int sr = this.TestConection(60507);
+                int sr = this.TestConnection(60507);
                 if (sr == -2)
                 {
                     Log.SingletonLogger.Instance.Fatal("错误的协议版本。");
@@ -160,7 +160,7 @@ namespace Zaltetec.Monitoring.Client
                 }
                 // Starts at 2 because the first handshake above counts as one try, which gives at
                 // most two more with 100 ms between them.
-                for (int i = 2; this.TestConection(60507) < 0; i++)
+                for (int i = 2; this.TestConnection(60507) < 0; i++)
                 {
                     if (i >= 3)
                     {
@@ -211,7 +211,7 @@ namespace Zaltetec.Monitoring.Client
                 // connect.
                 if (!usermanage)
                 {
-                    int sr = this.TestConection(port);
+                    int sr = this.TestConnection(port);
                     if (sr == -2)
                     {
                         Log.SingletonLogger.Instance.Fatal("错误的协议版本。");
@@ -219,7 +219,7 @@ namespace Zaltetec.Monitoring.Client
                         error = ConnectError.ErrorProtocolVer;
                         return false;
                     }
-                    for (int i = 2; this.TestConection(port) < 0; i++)
+                    for (int i = 2; this.TestConnection(port) < 0; i++)
                     {
                         if (i >= 3)
                         {
@@ -275,7 +275,7 @@ namespace Zaltetec.Monitoring.Client
                     this.connection.Report += new EventHandler<ReportArgs>(connection_Report);
                 this.IsOpen = true;
 
-                for (int i = 1; this.TestConection(port) < 0; i++)
+                for (int i = 1; this.TestConnection(port) < 0; i++)
                 {
                     if (i >= 3)
                     {
@@ -368,7 +368,7 @@ namespace Zaltetec.Monitoring.Client
 
         public void Close()
         {
-            if (isOpen == true)
+            if (isOpen)
             {
                 try
                 {
@@ -398,7 +398,7 @@ namespace Zaltetec.Monitoring.Client
             }
         }
 
-        private int timercount = 2000;
+        private int keepAliveInterval = 2000;
         /// <summary>
         /// Heartbeats run every 2000 ms, and one is sent at once rather than after the first
         /// period.
@@ -414,7 +414,7 @@ namespace Zaltetec.Monitoring.Client
                 }
 
                 this.keepAliveTimer = new Timer(OnKeepAlive, null,
-                timercount, timercount);
+                keepAliveInterval, keepAliveInterval);
             }
             OnKeepAlive(null);
         }
@@ -467,7 +467,7 @@ namespace Zaltetec.Monitoring.Client
                     {
                         if (this.keepAliveTimer != null)
                         {
-                            this.keepAliveTimer.Change(timercount, timercount);
+                            this.keepAliveTimer.Change(keepAliveInterval, keepAliveInterval);
                         }
                     }
                 }
@@ -479,7 +479,7 @@ namespace Zaltetec.Monitoring.Client
                 {
                     if (this.keepAliveTimer != null)
                     {
-                        this.keepAliveTimer.Change(timercount, timercount);
+                        this.keepAliveTimer.Change(keepAliveInterval, keepAliveInterval);
                     }
                 }
             }
@@ -490,9 +490,7 @@ namespace Zaltetec.Monitoring.Client
             WriteOperation wo = this.connection.AddToSend(new WindfieldDataMessage(), 15000);
 
             // This send fails without any report.
-            if (wo?.End() == null)
-            {
-            }
+            wo?.End();
         }
 
         public void EnableInvReport()
@@ -580,7 +578,7 @@ namespace Zaltetec.Monitoring.Client
         /// differs. The port is the one connected to: query ports 60504, 60505 and 60507 expect
         /// version 1, and the others expect version 3.
         /// </summary>
-        private int TestConection(int port)
+        private int TestConnection(int port)
         {
              InitialConnectMessage message;
              if ((port == 60504) || (port == 60505) || (port == 60507)) 
@@ -606,21 +604,14 @@ namespace Zaltetec.Monitoring.Client
                  {
                      return -1;
                  }
-                 if (response.ProtocalVer != 3)
+                 if (response.ProtocalVer != InitialConnectMessage.LocalProtocolVer)
                  {
                      return -2;
                  }
                  // Only protocol-3 servers report a version and type, so ServerVersion keeps its
                  // placeholder on the query ports.
                  ServerVersion = GetVersionString(response.ServerSoftWareVer, response.ServerSoftWareSvnVer);
-                 if (response.ServerType != (UInt16)ServerType.INTERNAL)
-                 {
-                     IsInternalServer = false;
-                 }
-                 else
-                 {
-                     IsInternalServer = true;
-                 }
+                 IsInternalServer = response.ServerType == (UInt16)ServerType.INTERNAL;
              }
             return 0;
         }
@@ -681,12 +672,7 @@ namespace Zaltetec.Monitoring.Client
                 // server.
                 return null;
             }
-            uint cfgver = 0;
-            if (response != null)
-            {
-                cfgver = response.VerSion;
-            }
-            return cfgver;
+            return response.VerSion;
         }
 
         public List<Int32> GetPowerChart(byte Id)
@@ -698,12 +684,7 @@ namespace Zaltetec.Monitoring.Client
             {
                 return null;
             }
-            List<Int32> chartlist = new List<Int32>();
-            if (response != null)
-            {
-                chartlist = response.DataBuff;
-            }
-            return chartlist;
+            return response.DataBuff;
         }
 
         public GetUserInfoResponse GetUserInfo(GetUserInfoRequest req)

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Threading;
-using Zaltetec;
 
 namespace Zaltetec.Monitoring.Client
 {
@@ -77,11 +76,11 @@ namespace Zaltetec.Monitoring.Client
             }
             // The reply type id is the request type id plus 10000.
             ushort respondtype = (ushort)((MessageBody as MessageBase).Header.MsgType + 10000);
-            IResponse response1 = MessageFactory.CreateMessage(respondtype);
-            if (response1 == null)
+            IResponse reply = MessageFactory.CreateMessage(respondtype);
+            if (reply == null)
             {
                 Log.SingletonLogger.Instance.Error("Some unknown big data.");
-                response = response1;
+                response = reply;
                 endevent.Set();
                 if (EndEvent != null)
                 {
@@ -96,15 +95,15 @@ namespace Zaltetec.Monitoring.Client
                 {
                     // A parse failure is logged and yields a null reply instead of throwing to the
                     // caller.
-                    response1.Read(reader);
+                    reply.Read(reader);
                 }
                 catch (Exception ex)
                 {
                     Log.SingletonLogger.Instance.Error(ex.Message);
-                    response1 = null;
+                    reply = null;
                 }
                 stream.Close();
-                response = response1;
+                response = reply;
                 endevent.Set();
                 if (EndEvent != null)
                 {
@@ -176,7 +175,7 @@ namespace Zaltetec.Monitoring.Client
                 return ret;
             }
         }
-        private void ProcessBigMessag(BigMessage msg)
+        private void ProcessBigMessage(BigMessage msg)
         {
             // The first packet fixes packet count and total size; later packets cannot change
             // them.
@@ -214,7 +213,7 @@ namespace Zaltetec.Monitoring.Client
         {
             if (msg is BigMessage)
             {
-                ProcessBigMessag(msg as BigMessage);
+                ProcessBigMessage(msg as BigMessage);
             }
             else
             {
