@@ -79,10 +79,10 @@ namespace Zaltetec.Monitoring.Client
             
             // The low bit is a flag and the upper 15 bits are the code, e.g. 0x0007 gives code 3
             // with the flag set.
-            Int16 temp = reader.ReadInt16();
-            EventCode = (Int16)((temp & 0xFFFE) >> 1);
+            Int16 rawCode = reader.ReadInt16();
+            EventCode = (Int16)((rawCode & 0xFFFE) >> 1);
             // Display is true when the low bit is clear, so a set bit means a non-display event.
-            Display = !((Int16)(temp & 0x0001 ) == 1);
+            Display = (rawCode & 0x0001) == 0;
                         
             EventDetail = reader.ReadByte();
             InvFrom = reader.ReadByte();

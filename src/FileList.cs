@@ -3,7 +3,7 @@ using System.IO;
 namespace Zaltetec.Monitoring.Client;
 
 /// <summary>
-/// One file entry as read from the stream, 12 bytes in all: two 32-bit integers, two bytes, a
+/// One file entry as read from the stream, 16 bytes in all: two 32-bit integers, two bytes, a
 /// 16-bit type and a 32-bit code.
 /// </summary>
 public class FileList : IResponse

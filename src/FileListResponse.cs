@@ -22,7 +22,7 @@ public class FileListResponse : IResponse
         Rsv = reader.ReadInt16();
         this.Record = new List<FileList>();
         // RecordSize is read but not used to step through entries; each FileList consumes exactly
-        // its own 12 bytes.
+        // its own 16 bytes.
         for (int i = 0; i < RecordNum; i++)
         {
             FileList fr = new FileList();

@@ -58,8 +58,7 @@ namespace Zaltetec.Monitoring.Client
             MaxConvNum = reader.ReadInt16();
             ConvNum = reader.ReadInt16();
             byte[] bytes = reader.ReadBytes(MaxNameLen);
-            // Encoding.Default is the machine's ANSI code page, so the decoded name depends on
-            // system locale.
+            // On net10.0 Encoding.Default is UTF-8, whatever the machine's locale.
             String temp = Encoding.Default.GetString(bytes);
             // Removes every NUL, not just trailing padding, so embedded NULs also vanish.
             FieldName = temp.Replace("\0", "");//去掉字符串中的"\0"

@@ -13,11 +13,11 @@ namespace Zaltetec.Monitoring.Client
         {
             this.stParamHeader = new ST_ALLPARAM_RECORD();
         }
-        private ST_ALLPARAM_RECORD Param;
+        private ST_ALLPARAM_RECORD paramHeader;
         public ST_ALLPARAM_RECORD stParamHeader
         {
-            get { return Param; }
-            set { Param = value; }
+            get { return paramHeader; }
+            set { paramHeader = value; }
         }
 
         private byte[] buffer;
@@ -34,7 +34,7 @@ namespace Zaltetec.Monitoring.Client
         public void Read(BinaryReader reader)
         {
             this.stParamHeader.Read(reader);
-            this.acData = reader.ReadBytes((int)this.stParamHeader.nAllParamSize);
+            this.acData = reader.ReadBytes(this.stParamHeader.nAllParamSize);
         }
     }
 
@@ -57,11 +57,11 @@ namespace Zaltetec.Monitoring.Client
             set { FileType = value; }
         }
 
-        private Byte FileType1;
+        private Byte fileType;
         public Byte ucFileType
         {
-            get { return FileType1; }
-            set { FileType1 = value; }
+            get { return fileType; }
+            set { fileType = value; }
         }
 
         private UInt16 FileHeadSize;
@@ -174,7 +174,7 @@ namespace Zaltetec.Monitoring.Client
         }
 
         /// <summary>
-        /// The fixed header is 72 bytes: 2 tag + 9 type + 1 type + 2 head size + 2 version + 8 time
+        /// The fixed header is 79 bytes: 2 tag + 9 type + 1 type + 2 head size + 2 version + 8 time
         /// + 2 wind field + 2 converter + 1 device + 2 reserved + 20 serial + 4 model + 4 protocol
         /// + 1 deflate + 1 secret + 10 reserved + 4 + 4 sizes. Any change to a width shifts every
         /// field after it.

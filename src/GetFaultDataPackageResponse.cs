@@ -37,7 +37,7 @@ namespace Zaltetec.Monitoring.Client
             {
                 // On seekable streams the count is capped at the bytes left, so a large declared
                 // size cannot allocate past the data.
-                count = (int)Math.Min((long)count, Math.Max(0L, stream.Length - stream.Position));
+                count = (int)Math.Min(count, Math.Max(0L, stream.Length - stream.Position));
             }
             return reader.ReadBytes(count);
         }

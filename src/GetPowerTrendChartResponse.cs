@@ -127,8 +127,7 @@ namespace Zaltetec.Monitoring.Client
             // bytes, and a short stream throws EndOfStreamException partway through.
             for (int i = 0; i < DataPointNum; i++)
             {
-                 int temp = reader.ReadInt32();
-                this.DataBuff.Add(temp);
+                this.DataBuff.Add(reader.ReadInt32());
             }
      	}
  	}

@@ -110,8 +110,7 @@ namespace Zaltetec.Monitoring.Client
         {
             //1.SerialNo
             byte[] buf = reader.ReadBytes(8);
-            // Encoding.Default is the machine's ANSI code page, so non-ASCII text decodes
-            // differently on machines with other locales.
+            // On net10.0 Encoding.Default is UTF-8, whatever the machine's locale.
             string strTemp = System.Text.Encoding.Default.GetString(buf);
             // Removing every NUL, not only the trailing padding, also joins any text that follows
             // an embedded NUL.

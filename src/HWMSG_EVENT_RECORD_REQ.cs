@@ -160,8 +160,8 @@ namespace Zaltetec.Monitoring.Client
 
             int offset = 0;
 
-            // BitConverter writes in the host byte order, little-endian on the x86 targets of .NET
-            // Framework 4.0, so the server must read little-endian.
+            // BitConverter writes in the host byte order (little-endian on x86/x64), so the server
+            // must read little-endian.
             byte[] buf = BitConverter.GetBytes(this.lMinTime);
             System.Buffer.BlockCopy(buf, 0, msgbody, offset, buf.Length);
             offset += buf.Length;

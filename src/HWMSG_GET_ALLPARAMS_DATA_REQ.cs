@@ -35,9 +35,7 @@ namespace Zaltetec.Monitoring.Client
 
         public byte[] GetBuffer()
         {
-            // This 8 is the size of GET_ALLPARAMS_DATA_REQ (its ObjectSize). It must match, or the
-            // second copy overruns or leaves trailing zeros.
-            int nLen = 8;
+            int nLen = GET_ALLPARAMS_DATA_REQ.ObjectSize;
             nLen += QUICKLYCONFIRM_INFO.ObjectSize;
 
             byte[] tmpBuff = new byte[nLen];

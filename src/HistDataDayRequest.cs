@@ -93,8 +93,7 @@ namespace Zaltetec.Monitoring.Client
         #region Function
         public HistDataDayRequest() :base()
         {
-            // The header created by base() is replaced here, so MsgType 21 is set on this new
-            // header.
+            // A new header with its own identifier is set here, and the message type is set on it.
             this.Header = new MessageHeader();
             this.Header.IdentifyCode = Identifier;
             this.Header.MsgType = (ushort)MessageType.HistDataDayReq;
@@ -111,11 +110,11 @@ namespace Zaltetec.Monitoring.Client
             writer.Write(this.Rsv);
 
             // Writes ParamNum entries, not HistPointInfos.Count. The list must hold at least that
-            // many, and each entry must be an IRequest, or the cast yields null and Write throws.
+            // many non-null entries.
             for (int i = 0; i < paramNum; i++)
             {
-                IRequest tmp = HistPointInfos[i] as IRequest;
-                tmp.Write(writer);
+                IRequest pointInfo = HistPointInfos[i];
+                pointInfo.Write(writer);
             }
 
         }

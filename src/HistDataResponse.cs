@@ -32,7 +32,7 @@ namespace Zaltetec.Monitoring.Client
             ParamValue = new Int32[MaxPointCunt];
             for (int i = 0; i < MaxPointCunt; i++)
             {
-                ParamValue[i] = (Int32)reader.ReadInt32();
+                ParamValue[i] = reader.ReadInt32();
             }
         }
     }
@@ -71,15 +71,15 @@ namespace Zaltetec.Monitoring.Client
             MinTime = reader.ReadInt32();
             ParamPointNum = reader.ReadByte();
             RecordNum = reader.ReadByte();
-            ProtocalVer = (ushort)reader.ReadUInt16();
+            ProtocalVer = reader.ReadUInt16();
             // A fresh list on every call, so a RecordNum of 0 yields an empty list rather than
             // null.
             HistDayRecords = new List<HisDataPointYearRecord>();
             for (int i = 0; i < RecordNum; i++)
             {
-                HisDataPointYearRecord ret = new HisDataPointYearRecord();
-                ret.Read(reader);
-                HistDayRecords.Add(ret);
+                HisDataPointYearRecord yearRecord = new HisDataPointYearRecord();
+                yearRecord.Read(reader);
+                HistDayRecords.Add(yearRecord);
             }
         }
     }

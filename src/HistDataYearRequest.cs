@@ -90,17 +90,17 @@ namespace Zaltetec.Monitoring.Client
             }
         }
 
-        private List<HistDataPointInfo> _histoint;
+        private List<HistDataPointInfo> _histPointInfos;
 
         public List<HistDataPointInfo> HistPointInfos
         {
             get
             {
-                return _histoint;
+                return _histPointInfos;
             }
             set
             {
-                _histoint = value;
+                _histPointInfos = value;
             }
         }
 
@@ -126,8 +126,8 @@ namespace Zaltetec.Monitoring.Client
             for (int i = 0; i < paramNum; i++)
             {
                 // Written through the IRequest interface so the list item's own Write is used.
-                IRequest histdp = (HistDataPointInfo)HistPointInfos[i];
-                histdp.Write(writer);
+                IRequest pointInfo = HistPointInfos[i];
+                pointInfo.Write(writer);
 
             }
         }

@@ -30,15 +30,15 @@ namespace Zaltetec.Monitoring.Client
         public void Write(BinaryWriter writer)
         {
             this.Header.Write(writer);
-            byte[] str1 = new byte[64];
-            byte[] str1Temp = UTF8Encoding.UTF8.GetBytes(this.UserName);
-            System.Buffer.BlockCopy(str1Temp, 0, str1, 0, Math.Min(str1.Length, str1Temp.Length));
-            writer.Write(str1, 0, 64);
+            byte[] userNameField = new byte[64];
+            byte[] userNameBytes = UTF8Encoding.UTF8.GetBytes(this.UserName);
+            System.Buffer.BlockCopy(userNameBytes, 0, userNameField, 0, Math.Min(userNameField.Length, userNameBytes.Length));
+            writer.Write(userNameField, 0, 64);
 
-            byte[] str2 = new byte[64];
-            byte[] str2Temp = UTF8Encoding.UTF8.GetBytes(this.Password);
-            System.Buffer.BlockCopy(str2Temp, 0, str2, 0, Math.Min(str2.Length, str2Temp.Length));
-            writer.Write(str2, 0, 64);
+            byte[] passwordField = new byte[64];
+            byte[] passwordBytes = UTF8Encoding.UTF8.GetBytes(this.Password);
+            System.Buffer.BlockCopy(passwordBytes, 0, passwordField, 0, Math.Min(passwordField.Length, passwordBytes.Length));
+            writer.Write(passwordField, 0, 64);
         }
     }
 }

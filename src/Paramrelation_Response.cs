@@ -72,7 +72,6 @@ namespace Zaltetec.Monitoring.Client
             if (NodeName.Length < 32)
             {
                 byte[] otherData = new byte[32 - NodeName.Length];
-                otherData[0] = 0;
                 Buffer.BlockCopy(otherData, 0, buffer, position, otherData.Length);
                 position += otherData.Length;
             }

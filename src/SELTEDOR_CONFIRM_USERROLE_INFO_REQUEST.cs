@@ -47,16 +47,16 @@ namespace Zaltetec.Monitoring.Client
             if (this.UserNum>0)
             {
                 List<byte[]> listTemp=new List<byte[]>();
-                int bitLength=0;
+                int totalLength=0;
                 for (int i = 0; i < this.UserNum; i++)
                 {
                     // Blocks are built once here so the total size is known before the output
                     // array is allocated.
                     byte[] buf_temp = this.HwCloudAssignRoleToSingleUseInfo[i].GetBuffer();
-                    bitLength += buf_temp.Length;
+                    totalLength += buf_temp.Length;
                     listTemp.Add(buf_temp);
                 }
-                byte[] buf = new byte[4 + bitLength];
+                byte[] buf = new byte[4 + totalLength];
                 int offset = 0;
                 byte[] buf_temp1 = BitConverter.GetBytes(this.UserNum);
                 System.Buffer.BlockCopy(buf_temp1, 0, buf, offset, buf_temp1.Length);

@@ -8,16 +8,16 @@ namespace Zaltetec.Monitoring.Client
     /// </summary>
     public class SELTEDOR_CONFIRM_USERROLE_INFO_RESPONSE : IResponse
     {
-        private int _NackState;
+        private int _AckState;
         public int AckState
         {
             get
             {
-                return _NackState;
+                return _AckState;
             }
             set
             {
-                _NackState = value;
+                _AckState = value;
             }
         }
 

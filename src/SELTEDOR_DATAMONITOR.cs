@@ -41,7 +41,7 @@ namespace Zaltetec.Monitoring.Client
         }
 
 
-        #region IMonitorData 成员
+        #region IResponse 成员
 
         /// <summary>
         /// 读取byte数组

@@ -21,9 +21,9 @@ public class SELTEDOR_GET_ALLPARAMS_LIST_RESULTS : IResponse
         astListRecord = new List<ALLPARAM_LIST_RECORD>();
         for (int i = 0; i < unRecordNum; i++)
         {
-            ALLPARAM_LIST_RECORD aLLPARAM_LIST_RECORD = new ALLPARAM_LIST_RECORD();
-            aLLPARAM_LIST_RECORD.Read(reader);
-            astListRecord.Add(aLLPARAM_LIST_RECORD);
+            ALLPARAM_LIST_RECORD record = new ALLPARAM_LIST_RECORD();
+            record.Read(reader);
+            astListRecord.Add(record);
         }
     }
 }

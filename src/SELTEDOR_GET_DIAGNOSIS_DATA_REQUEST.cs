@@ -8,7 +8,7 @@ namespace Zaltetec.Monitoring.Client
 {
     //<summary>
     //诊断报告数据查询快速认证信息
-    //<summary>
+    //</summary>
     public class SELTEDOR_GET_DIAGNOSIS_DATA_REQUEST:IGetBuffer
     {
         private QUICKLYCONFIRM_INFO stQuicklyConfirmInfo_ = null;

@@ -264,8 +264,8 @@ namespace Zaltetec.Monitoring.Client
         }
 
         /// <summary>
-        /// Each item is 4+4 + 2*4 + 4*2 * 3 arrays + 4*3 * 2 arrays + 4 + 4*3 = 88 bytes. That is 8
-        /// + 8 + 24 + 24 + 4 + 12 + 8 for the four Int16 fields.
+        /// Each item is 4+4 + 2*4 + 2*4 * 3 arrays + 4*3 * 2 arrays + 4 + 4*3 = 80 bytes: 8 + 8
+        /// + 24 + 24 + 4 + 12.
         /// </summary>
         public void Read(BinaryReader reader)
         {

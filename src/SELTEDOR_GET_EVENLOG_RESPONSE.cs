@@ -5,7 +5,7 @@ using System.IO;
 namespace Zaltetec.Monitoring.Client
 {
     /// <summary>
-    /// An 8-byte header followed by unRecordNum event records of 24 bytes each. unRecordSize is
+    /// An 8-byte header followed by unRecordNum event records of 20 bytes each. unRecordSize is
     /// read but not used to step between records.
     /// </summary>
     public class SELTEDOR_GET_EVENLOG_RESPONSE : IResponse
@@ -64,7 +64,7 @@ namespace Zaltetec.Monitoring.Client
     }
 
     /// <summary>
-    /// One 24-byte event entry. Two of its bytes and one Int32 are unpacked into bit fields.
+    /// One 20-byte event entry. One of its bytes and one UInt32 are unpacked into bit fields.
     /// </summary>
     public class EVENT_RECORD
     {

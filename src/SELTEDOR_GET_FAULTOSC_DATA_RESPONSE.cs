@@ -35,7 +35,7 @@ namespace Zaltetec.Monitoring.Client
             Stream stream = reader.BaseStream;
             if (stream.CanSeek)
             {
-                count = (int)Math.Min((long)count, Math.Max(0L, stream.Length - stream.Position));
+                count = (int)Math.Min(count, Math.Max(0L, stream.Length - stream.Position));
             }
             return reader.ReadBytes(count);
         }

@@ -62,7 +62,7 @@ namespace Zaltetec.Monitoring.Client
             for (int i = 0; i < unRecordNum; i++)
             {
                 WAVE_RECORD stRecord = new WAVE_RECORD();
-                // Each record consumes 14 bytes, so a mismatch with the sender's record size
+                // Each record consumes 16 bytes, so a mismatch with the sender's record size
                 // misaligns every following record.
                 stRecord.Read(reader);
                 astRecord.Add(stRecord);
@@ -123,7 +123,7 @@ namespace Zaltetec.Monitoring.Client
 
         /// <summary>
         /// Field order on the wire is time, size, device, file type, converter, identifier:
-        /// 4+4+1+1+2+4 = 14 bytes.
+        /// 4+4+1+1+2+4 = 16 bytes.
         /// </summary>
         public void Read(BinaryReader reader)
         {
@@ -173,7 +173,7 @@ namespace Zaltetec.Monitoring.Client
             stAllParamRecord.Read(reader);
             // ReadBytes returns fewer bytes without throwing if the stream ends early, and a
             // negative size throws.
-            acAllParamData = reader.ReadBytes((int)stAllParamRecord.nAllParamSize);
+            acAllParamData = reader.ReadBytes(stAllParamRecord.nAllParamSize);
 
 
         }

@@ -21,7 +21,7 @@ namespace Zaltetec.Monitoring.Client
 
         /// <summary>
         /// The layout is the confirm block followed by a 4-byte Rsv. BitConverter writes it in
-        /// machine byte order, which is little-endian on .NET Framework x86/x64.
+        /// machine byte order, which is little-endian on x86/x64.
         /// </summary>
         public byte[] GetBuffer()
         {

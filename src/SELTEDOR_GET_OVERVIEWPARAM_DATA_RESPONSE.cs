@@ -20,9 +20,9 @@ public class SELTEDOR_GET_OVERVIEWPARAM_DATA_RESPONSE:IResponse
         stWindFieldBasicParamInfo = new List<WINDFILED_BASICPARAM_INFO>();
         for (int i = 0; i < nWindFiledNum; i++)
         {
-            WINDFILED_BASICPARAM_INFO wINDFILED_BASICPARAM_INFO = new WINDFILED_BASICPARAM_INFO();
-            wINDFILED_BASICPARAM_INFO.Read(reader);
-            this.stWindFieldBasicParamInfo.Add(wINDFILED_BASICPARAM_INFO);
+            WINDFILED_BASICPARAM_INFO info = new WINDFILED_BASICPARAM_INFO();
+            info.Read(reader);
+            this.stWindFieldBasicParamInfo.Add(info);
         }
     }
 }

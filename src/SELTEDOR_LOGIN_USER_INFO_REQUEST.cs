@@ -102,7 +102,6 @@ namespace Zaltetec.Monitoring.Client
             if (tempData.Length < 32)
             {
                 tempData = new byte[32 - tempData.Length];
-                tempData[0] = 0x00;
                 System.Buffer.BlockCopy(tempData, 0, data, currentCount, tempData.Length);
                 currentCount += tempData.Length;
             }
@@ -115,7 +114,6 @@ namespace Zaltetec.Monitoring.Client
             if (tempData.Length < 32)
             {
                 tempData = new byte[32 - tempData.Length];
-                tempData[0] = 0x00;
                 System.Buffer.BlockCopy(tempData, 0, data, currentCount, tempData.Length);
                 currentCount += tempData.Length;
             }
@@ -128,7 +126,6 @@ namespace Zaltetec.Monitoring.Client
             if (tempData.Length < 12)
             {
                 tempData = new byte[12 - tempData.Length];
-                tempData[0] = 0x00;
                 System.Buffer.BlockCopy(tempData, 0, data, currentCount, tempData.Length);
                 currentCount += tempData.Length;
             }
@@ -141,7 +138,6 @@ namespace Zaltetec.Monitoring.Client
             if (tempData.Length < 16)
             {
                 tempData = new byte[16 - tempData.Length];
-                tempData[0] = 0x00;
                 System.Buffer.BlockCopy(tempData, 0, data, currentCount, tempData.Length);
                 currentCount += tempData.Length;
             }

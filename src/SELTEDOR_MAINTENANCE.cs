@@ -125,13 +125,13 @@ namespace Zaltetec.Monitoring.Client
             // Each per-model buffer is built first so the total length is known before the output
             // buffer is allocated.
             int totalLength = 0;
-            List<byte[]> sB = new List<byte[]>();
+            List<byte[]> modelBuffers = new List<byte[]>();
             // lConvModelNum drives the loop, so the list must hold at least that many entries;
             // items may differ in length.
             for (int i = 0; i < lConvModelNum; i++)
             {
                 byte[] tempBuffer = stMSetSingleModelDefaultPermitedVisitorReq[i].GetBuffer();
-                sB.Add(tempBuffer);
+                modelBuffers.Add(tempBuffer);
                 totalLength += tempBuffer.Length;
             }
             byte[] buffer = new byte[sizeof(int) + totalLength + QUICKLYCONFIRM_INFO.ObjectSize];
@@ -147,11 +147,10 @@ namespace Zaltetec.Monitoring.Client
             Buffer.BlockCopy(tempbuffer, 0, buffer, totalLength, tempbuffer.Length);
             totalLength += tempbuffer.Length;
 
-            foreach (byte[] item in sB)
+            foreach (byte[] item in modelBuffers)
             {
-                tempbuffer = item;
-                Buffer.BlockCopy(tempbuffer, 0, buffer, totalLength, tempbuffer.Length);
-                totalLength += tempbuffer.Length;
+                Buffer.BlockCopy(item, 0, buffer, totalLength, item.Length);
+                totalLength += item.Length;
             }
             return buffer;
         }

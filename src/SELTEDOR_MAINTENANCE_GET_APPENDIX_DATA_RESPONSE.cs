@@ -5,8 +5,7 @@ namespace Zaltetec.Monitoring.Client
     using System.Text;
 
     /// <summary>
-    /// Fixed 52-byte preamble, then AppendixSize bytes of raw data. Unlike the permission response,
-    /// this one has no header read.
+    /// Fixed 52-byte preamble, then the 4-byte AppendixSize, then AppendixSize bytes of raw data.
     /// </summary>
     public class SELTEDOR_MAINTENANCE_GET_APPENDIX_DATA_RESPONSE : IResponse
     {

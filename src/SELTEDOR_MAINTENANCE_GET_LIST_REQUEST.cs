@@ -176,91 +176,91 @@ namespace Zaltetec.Monitoring.Client
         public byte[] GetBuffer()
         {
             byte[] buffer = new byte[QUICKLYCONFIRM_INFO.ObjectSize + 48 + 8 + 4];
-            int positoin = 0;
+            int position = 0;
 
             byte[] stQuicklyConfirmInfo = this.stQuicklyConfirmInfo.GetBuffer();
-            Buffer.BlockCopy(stQuicklyConfirmInfo, 0, buffer, positoin, stQuicklyConfirmInfo.Length);
-            positoin += stQuicklyConfirmInfo.Length;
+            Buffer.BlockCopy(stQuicklyConfirmInfo, 0, buffer, position, stQuicklyConfirmInfo.Length);
+            position += stQuicklyConfirmInfo.Length;
 
             byte[] lMinTime = BitConverter.GetBytes(this.lMinTime);
-            Buffer.BlockCopy(lMinTime, 0, buffer, positoin, lMinTime.Length);
-            positoin += lMinTime.Length;
+            Buffer.BlockCopy(lMinTime, 0, buffer, position, lMinTime.Length);
+            position += lMinTime.Length;
 
             byte[] lMaxTime = BitConverter.GetBytes(this.lMaxTime);
-            Buffer.BlockCopy(lMaxTime, 0, buffer, positoin, lMaxTime.Length);
-            positoin += lMaxTime.Length;
+            Buffer.BlockCopy(lMaxTime, 0, buffer, position, lMaxTime.Length);
+            position += lMaxTime.Length;
 
             byte[] nWindFieldID = BitConverter.GetBytes(this.nWindFieldID);
-            Buffer.BlockCopy(nWindFieldID, 0, buffer, positoin, nWindFieldID.Length);
-            positoin += nWindFieldID.Length;
+            Buffer.BlockCopy(nWindFieldID, 0, buffer, position, nWindFieldID.Length);
+            position += nWindFieldID.Length;
 
             byte[] nConvID = BitConverter.GetBytes(this.nConvID);
-            Buffer.BlockCopy(nConvID, 0, buffer, positoin, nConvID.Length);
-            positoin += nConvID.Length;
+            Buffer.BlockCopy(nConvID, 0, buffer, position, nConvID.Length);
+            position += nConvID.Length;
 
             byte[] lMaintenanceOrder = BitConverter.GetBytes(this.lMaintenanceOrder);
-            Buffer.BlockCopy(lMaintenanceOrder, 0, buffer, positoin, lMaintenanceOrder.Length);
-            positoin += lMaintenanceOrder.Length;
+            Buffer.BlockCopy(lMaintenanceOrder, 0, buffer, position, lMaintenanceOrder.Length);
+            position += lMaintenanceOrder.Length;
 
             byte[] cState = new byte[] { (byte)this.cState };
-            Buffer.BlockCopy(cState, 0, buffer, positoin, cState.Length);
-            positoin += cState.Length;
+            Buffer.BlockCopy(cState, 0, buffer, position, cState.Length);
+            position += cState.Length;
 
             byte[] cUpdate = new byte[] { (byte)this.cUpdate };
-            Buffer.BlockCopy(cUpdate, 0, buffer, positoin, cUpdate.Length);
-            positoin += cUpdate.Length;
+            Buffer.BlockCopy(cUpdate, 0, buffer, position, cUpdate.Length);
+            position += cUpdate.Length;
 
             byte[] cQuestionType = new byte[] { (byte)this.cQuestionType };
-            Buffer.BlockCopy(cQuestionType, 0, buffer, positoin, cQuestionType.Length);
-            positoin += cQuestionType.Length;
+            Buffer.BlockCopy(cQuestionType, 0, buffer, position, cQuestionType.Length);
+            position += cQuestionType.Length;
 
             byte[] cRoleID = new byte[] { (byte)this.cRoleID };
-            Buffer.BlockCopy(cRoleID, 0, buffer, positoin, cRoleID.Length);
-            positoin += cRoleID.Length;
+            Buffer.BlockCopy(cRoleID, 0, buffer, position, cRoleID.Length);
+            position += cRoleID.Length;
 
             byte[] lBuildPersionID = BitConverter.GetBytes(this.lBuildPersionID);
-            Buffer.BlockCopy(lBuildPersionID, 0, buffer, positoin, lBuildPersionID.Length);
-            positoin += lBuildPersionID.Length;
+            Buffer.BlockCopy(lBuildPersionID, 0, buffer, position, lBuildPersionID.Length);
+            position += lBuildPersionID.Length;
 
             byte[] lScenePersionliableID = BitConverter.GetBytes(this.lScenePersionliableID);
-            Buffer.BlockCopy(lScenePersionliableID, 0, buffer, positoin, lScenePersionliableID.Length);
-            positoin += lScenePersionliableID.Length;
+            Buffer.BlockCopy(lScenePersionliableID, 0, buffer, position, lScenePersionliableID.Length);
+            position += lScenePersionliableID.Length;
 
             byte[] lSceneHandlingPersionID = BitConverter.GetBytes(this.lSceneHandlingPersionID);
-            Buffer.BlockCopy(lSceneHandlingPersionID, 0, buffer, positoin, lSceneHandlingPersionID.Length);
-            positoin += lSceneHandlingPersionID.Length;
+            Buffer.BlockCopy(lSceneHandlingPersionID, 0, buffer, position, lSceneHandlingPersionID.Length);
+            position += lSceneHandlingPersionID.Length;
 
             byte[] lServiceExpertID = BitConverter.GetBytes(this.lServiceExpertID);
-            Buffer.BlockCopy(lServiceExpertID, 0, buffer, positoin, lServiceExpertID.Length);
-            positoin += lServiceExpertID.Length;
+            Buffer.BlockCopy(lServiceExpertID, 0, buffer, position, lServiceExpertID.Length);
+            position += lServiceExpertID.Length;
 
             byte[] lRDPersionliableID = BitConverter.GetBytes(this.lRDPersionliableID);
-            Buffer.BlockCopy(lRDPersionliableID, 0, buffer, positoin, lRDPersionliableID.Length);
-            positoin += lRDPersionliableID.Length;
+            Buffer.BlockCopy(lRDPersionliableID, 0, buffer, position, lRDPersionliableID.Length);
+            position += lRDPersionliableID.Length;
 
             byte[] lRDHandlingPersionID = BitConverter.GetBytes(this.lRDHandlingPersionID);
-            Buffer.BlockCopy(lRDHandlingPersionID, 0, buffer, positoin, lRDHandlingPersionID.Length);
-            positoin += lRDHandlingPersionID.Length;
+            Buffer.BlockCopy(lRDHandlingPersionID, 0, buffer, position, lRDHandlingPersionID.Length);
+            position += lRDHandlingPersionID.Length;
 
             byte[] lQuestionAuditorID = BitConverter.GetBytes(this.lQuestionAuditorID);
-            Buffer.BlockCopy(lQuestionAuditorID, 0, buffer, positoin, lQuestionAuditorID.Length);
-            positoin += lQuestionAuditorID.Length;
+            Buffer.BlockCopy(lQuestionAuditorID, 0, buffer, position, lQuestionAuditorID.Length);
+            position += lQuestionAuditorID.Length;
 
             byte[] lPracticeStayPersionID = BitConverter.GetBytes(this.lPracticeStayPersionID);
-            Buffer.BlockCopy(lPracticeStayPersionID, 0, buffer, positoin, lPracticeStayPersionID.Length);
-            positoin += lPracticeStayPersionID.Length;
+            Buffer.BlockCopy(lPracticeStayPersionID, 0, buffer, position, lPracticeStayPersionID.Length);
+            position += lPracticeStayPersionID.Length;
 
             byte[] lAffiliatedPersionID= BitConverter.GetBytes(this.lAffiliatedPersionID);
-            Buffer.BlockCopy(lAffiliatedPersionID, 0, buffer, positoin, lAffiliatedPersionID.Length);
-            positoin += lAffiliatedPersionID.Length;
+            Buffer.BlockCopy(lAffiliatedPersionID, 0, buffer, position, lAffiliatedPersionID.Length);
+            position += lAffiliatedPersionID.Length;
 
             byte[] nLimitNum = BitConverter.GetBytes(this.nLimitNum);
-            Buffer.BlockCopy(nLimitNum, 0, buffer, positoin, nLimitNum.Length);
-            positoin += nLimitNum.Length;
+            Buffer.BlockCopy(nLimitNum, 0, buffer, position, nLimitNum.Length);
+            position += nLimitNum.Length;
 
             byte[] nRev = BitConverter.GetBytes(this.nRev);
-            Buffer.BlockCopy(nRev, 0, buffer, positoin, nRev.Length);
-            positoin += nRev.Length;
+            Buffer.BlockCopy(nRev, 0, buffer, position, nRev.Length);
+            position += nRev.Length;
 
             return buffer;
         }

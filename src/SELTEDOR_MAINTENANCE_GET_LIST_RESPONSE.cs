@@ -98,8 +98,8 @@ namespace Zaltetec.Monitoring.Client
             // Fixed 32-byte field decoded as UTF-8. Padding zeros are stripped wherever they
             // occur, and a multibyte character cut at the boundary decodes to a replacement
             // character.
-            byte[] cProblemAbstractt = reader.ReadBytes(32);
-            string str = System.Text.Encoding.UTF8.GetString(cProblemAbstractt);
+            byte[] problemAbstractBytes = reader.ReadBytes(32);
+            string str = System.Text.Encoding.UTF8.GetString(problemAbstractBytes);
             cProblemAbstract = str.Replace("\0", "");
             lBuildPersionID = reader.ReadInt32();
             lScenePersionliableID = reader.ReadInt32();
@@ -198,17 +198,11 @@ namespace Zaltetec.Monitoring.Client
             Buffer.BlockCopy(data, 0, retArray, offset, data.Length);
             offset += data.Length;
 
-            byte[] buffer = new byte[1];
-            buffer[0] = EventType;
-
-            data = buffer;
+            data = new byte[] { EventType };
             Buffer.BlockCopy(data, 0, retArray, offset, data.Length);
             offset += data.Length;
 
-            buffer = new byte[1];
-            buffer[0] = EventState;
-
-            data = buffer;
+            data = new byte[] { EventState };
             Buffer.BlockCopy(data, 0, retArray, offset, data.Length);
             offset += data.Length;
 
@@ -216,17 +210,11 @@ namespace Zaltetec.Monitoring.Client
             Buffer.BlockCopy(data, 0, retArray, offset, data.Length);
             offset += data.Length;
 
-            buffer = new byte[1];
-            buffer[0] = DevFrom;
-
-            data = buffer;
+            data = new byte[] { DevFrom };
             Buffer.BlockCopy(data, 0, retArray, offset, data.Length);
             offset += data.Length;
 
-            buffer = new byte[1];
-            buffer[0] = Rsv;
-
-            data = buffer;
+            data = new byte[] { Rsv };
             Buffer.BlockCopy(data, 0, retArray, offset, data.Length);
             offset += data.Length;
 

@@ -41,25 +41,25 @@ namespace Zaltetec.Monitoring.Client
             set { ucRsv = value; }
         }
 
-        private Byte RegisterType;
+        private Byte registerType;
         public Byte cRegisterType
         {
-            get { return RegisterType; }
-            set { RegisterType = value; }
+            get { return registerType; }
+            set { registerType = value; }
         }
 
-        private Int32 ID;
+        private Int32 userID;
         public Int32 lUserID
         {
-            get { return ID; }
-            set { ID = value; }
+            get { return userID; }
+            set { userID = value; }
         }
 
-        private string PhoneNumber;
+        private string cellPhoneNumber;
         public string CellPhoneNumber
         {
-            get { return PhoneNumber; }
-            set { PhoneNumber = value; }
+            get { return cellPhoneNumber; }
+            set { cellPhoneNumber = value; }
         }
 
         private string sMacAddr;
@@ -91,11 +91,8 @@ namespace Zaltetec.Monitoring.Client
             position += buff.Length;
             if (buff.Length < 32)
             {
-                // The padding array is already zeroed by allocation, so the explicit zero write
-                // changes nothing. The slot ends up zero-terminated only when the text is shorter
-                // than 32 bytes.
+                // The slot ends up zero-terminated only when the text is shorter than 32 bytes.
                 buff = new byte[32 - buff.Length];
-                buff[0] = 0;
                 System.Buffer.BlockCopy(buff, 0, data, position, buff.Length);
                 position += buff.Length;
             }
@@ -107,7 +104,6 @@ namespace Zaltetec.Monitoring.Client
             if (buff.Length < 32)
             {
                 buff = new byte[32 - buff.Length];
-                buff[0] = 0;
                 System.Buffer.BlockCopy(buff, 0, data, position, buff.Length);
                 position += buff.Length;
             }
@@ -137,7 +133,6 @@ namespace Zaltetec.Monitoring.Client
             if (buff.Length < 12)
             {
                 buff = new byte[12 - buff.Length];
-                buff[0] = 0;
                 System.Buffer.BlockCopy(buff, 0, data, position, buff.Length);
                 position += buff.Length;
             }
@@ -149,7 +144,6 @@ namespace Zaltetec.Monitoring.Client
             if (buff.Length < 16)
             {
                 buff = new byte[16 - buff.Length];
-                buff[0] = 0;
                 System.Buffer.BlockCopy(buff, 0, data, position, buff.Length);
                 position += buff.Length;
             }

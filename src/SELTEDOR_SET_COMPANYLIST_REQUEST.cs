@@ -109,30 +109,30 @@ namespace Zaltetec.Monitoring.Client
                 // confirm block. For example, 3 companies at 72 bytes each give 8 + 216 +
                 // ObjectSize.
                 byte[] buff = new byte[8 + length + QUICKLYCONFIRM_INFO.ObjectSize];
-                int number = 0;
+                int offset = 0;
                 byte[] tempBuff = this.stQuicklyConfirmInfo.GetBuffer();
-                Buffer.BlockCopy(tempBuff, 0, buff, number, tempBuff.Length);
-                number = number + tempBuff.Length;
+                Buffer.BlockCopy(tempBuff, 0, buff, offset, tempBuff.Length);
+                offset = offset + tempBuff.Length;
 
                 tempBuff = BitConverter.GetBytes(this.Version);
-                Buffer.BlockCopy(tempBuff, 0, buff, number, tempBuff.Length);
-                number = number + tempBuff.Length;
+                Buffer.BlockCopy(tempBuff, 0, buff, offset, tempBuff.Length);
+                offset = offset + tempBuff.Length;
 
                 tempBuff = BitConverter.GetBytes(this.CompanyNumber);
-                Buffer.BlockCopy(tempBuff, 0, buff, number, tempBuff.Length);
-                number = number + tempBuff.Length;
+                Buffer.BlockCopy(tempBuff, 0, buff, offset, tempBuff.Length);
+                offset = offset + tempBuff.Length;
 
                 tempBuff = BitConverter.GetBytes(this.Rsv);
-                Buffer.BlockCopy(tempBuff, 0, buff, number, tempBuff.Length);
-                number = number + tempBuff.Length;
+                Buffer.BlockCopy(tempBuff, 0, buff, offset, tempBuff.Length);
+                offset = offset + tempBuff.Length;
 
                 // Entries are copied in list order after the fixed header, matching the order the
                 // response parser reads them.
                 for (int i = 0; i < CompanyNumber; i++)
                 {
                     tempBuff = buffers[i];
-                    Buffer.BlockCopy(tempBuff, 0, buff, number, tempBuff.Length);
-                    number = number + tempBuff.Length;
+                    Buffer.BlockCopy(tempBuff, 0, buff, offset, tempBuff.Length);
+                    offset = offset + tempBuff.Length;
                 }
                 return buff;
             }

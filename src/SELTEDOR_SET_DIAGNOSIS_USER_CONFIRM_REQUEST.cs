@@ -48,7 +48,7 @@ namespace Zaltetec.Monitoring.Client
     public class Global
     {
         /// <summary>
-        /// The fixed comment width on the wire. Both buffer sizes above depend on it.
+        /// The fixed comment width on the wire. Both buffer sizes in this file depend on it.
         /// </summary>
         public const int DIAG_COMMENT_TEXT_LEN = 300;
     }

@@ -55,30 +55,30 @@ namespace Zaltetec.Monitoring.Client
         /// </summary>
         public byte[] GetBuffer()
         {
-            List<byte[]> lst = new List<byte[]>();
+            List<byte[]> groupBuffers = new List<byte[]>();
             int nLen = 0;
             // HwCloudSetUserGroup must be non-null and hold at least UserGrpNum entries.
             // stQuicklyConfirmInfo is not created in the constructor, so it must also be set.
             for (int i = 0; i < this.UserGrpNum; i++)
             {
                 byte[] tmpBytes = HwCloudSetUserGroup[i].GetBuffer();
-                lst.Add(tmpBytes);
+                groupBuffers.Add(tmpBytes);
                 nLen += tmpBytes.Length;
             }
-            byte[] tmpBuff = new byte[4 + nLen + QUICKLYCONFIRM_INFO.ObjectSize];
+            byte[] buffer = new byte[4 + nLen + QUICKLYCONFIRM_INFO.ObjectSize];
             int nOffset = 0;
-            byte[] tmpBuff2 = stQuicklyConfirmInfo.GetBuffer();
-            System.Buffer.BlockCopy(tmpBuff2, 0, tmpBuff, nOffset, tmpBuff2.Length);
-            nOffset += tmpBuff2.Length;
-            byte[] tmpBuff3 = System.BitConverter.GetBytes(UserGrpNum);
-            System.Buffer.BlockCopy(tmpBuff3, 0, tmpBuff, nOffset, tmpBuff3.Length);
-            nOffset += tmpBuff3.Length;
-            foreach (byte[] b in lst)
+            byte[] confirmBytes = stQuicklyConfirmInfo.GetBuffer();
+            System.Buffer.BlockCopy(confirmBytes, 0, buffer, nOffset, confirmBytes.Length);
+            nOffset += confirmBytes.Length;
+            byte[] countBytes = System.BitConverter.GetBytes(UserGrpNum);
+            System.Buffer.BlockCopy(countBytes, 0, buffer, nOffset, countBytes.Length);
+            nOffset += countBytes.Length;
+            foreach (byte[] b in groupBuffers)
             {
-                System.Buffer.BlockCopy(b, 0, tmpBuff, nOffset, b.Length);
+                System.Buffer.BlockCopy(b, 0, buffer, nOffset, b.Length);
                 nOffset += b.Length;
             }
-            return tmpBuff;
+            return buffer;
         }
     }
     /// <summary>
@@ -106,15 +106,15 @@ namespace Zaltetec.Monitoring.Client
         }
         public byte[] GetBuffer()
         {
-            byte[] tmpBuff = new byte[8];
+            byte[] buffer = new byte[8];
             int nOffset = 0;
-            byte[] tmpBuff2 = System.BitConverter.GetBytes(SetState);
-            System.Buffer.BlockCopy(tmpBuff2, 0, tmpBuff, nOffset, tmpBuff2.Length);
-            nOffset += tmpBuff2.Length;
-            byte[] tmpBuff3 = System.BitConverter.GetBytes(UserID);
-            System.Buffer.BlockCopy(tmpBuff3, 0, tmpBuff, nOffset, tmpBuff3.Length);
-            nOffset += tmpBuff3.Length;
-            return tmpBuff;
+            byte[] stateBytes = System.BitConverter.GetBytes(SetState);
+            System.Buffer.BlockCopy(stateBytes, 0, buffer, nOffset, stateBytes.Length);
+            nOffset += stateBytes.Length;
+            byte[] userIdBytes = System.BitConverter.GetBytes(UserID);
+            System.Buffer.BlockCopy(userIdBytes, 0, buffer, nOffset, userIdBytes.Length);
+            nOffset += userIdBytes.Length;
+            return buffer;
         }
     }
     public class HWCLOUD_SET_USERGROUP_INFO
@@ -162,10 +162,10 @@ namespace Zaltetec.Monitoring.Client
 
             // The name field is fixed at 64 bytes. Longer UTF-8 names are cut at 64 bytes, which
             // can split a multi-byte character; shorter ones are zero-padded.
-            Byte[] tmpBytes = new Byte[64];
-            Byte[] tmpBytes2 = System.Text.Encoding.UTF8.GetBytes(this.GroupName);
-            System.Buffer.BlockCopy(tmpBytes2, 0, tmpBytes, 0, System.Math.Min(tmpBytes.Length, tmpBytes2.Length));
-            writer.Write(tmpBytes, 0, 64);
+            Byte[] nameField = new Byte[64];
+            Byte[] nameBytes = System.Text.Encoding.UTF8.GetBytes(this.GroupName);
+            System.Buffer.BlockCopy(nameBytes, 0, nameField, 0, System.Math.Min(nameField.Length, nameBytes.Length));
+            writer.Write(nameField, 0, 64);
 
             writer.Write(this.UserNum);
             foreach (SET_USERINFO s in SetUserInfo)
@@ -177,42 +177,42 @@ namespace Zaltetec.Monitoring.Client
         {
             // 76 = 4 (State) + 4 (GroupID) + 64 (name) + 4 (UserNum), plus 8 bytes per user. For
             // example, 2 users gives 76 + 16 = 92 bytes.
-            byte[] tmpBuff = new byte[76 + 8 * UserNum];
+            byte[] buffer = new byte[76 + 8 * UserNum];
             int nOffset = 0;
-            byte[] tmpBuff2 = System.BitConverter.GetBytes(State);
-            System.Buffer.BlockCopy(tmpBuff2, 0, tmpBuff, nOffset, tmpBuff2.Length);
-            nOffset += tmpBuff2.Length;
+            byte[] stateBytes = System.BitConverter.GetBytes(State);
+            System.Buffer.BlockCopy(stateBytes, 0, buffer, nOffset, stateBytes.Length);
+            nOffset += stateBytes.Length;
 
-            byte[] tmpBuff3 = System.BitConverter.GetBytes(GroupID);
-            System.Buffer.BlockCopy(tmpBuff3, 0, tmpBuff, nOffset, tmpBuff3.Length);
-            nOffset += tmpBuff3.Length;
+            byte[] groupIdBytes = System.BitConverter.GetBytes(GroupID);
+            System.Buffer.BlockCopy(groupIdBytes, 0, buffer, nOffset, groupIdBytes.Length);
+            nOffset += groupIdBytes.Length;
 
             // GroupName must not be null, since UTF8.GetBytes throws on null.
-            byte[] tmpBuff4 = System.Text.Encoding.UTF8.GetBytes(GroupName);
-            int nNameLen = System.Math.Min(tmpBuff4.Length, 64);
-            System.Buffer.BlockCopy(tmpBuff4, 0, tmpBuff, nOffset, nNameLen);
+            byte[] nameBytes = System.Text.Encoding.UTF8.GetBytes(GroupName);
+            int nNameLen = System.Math.Min(nameBytes.Length, 64);
+            System.Buffer.BlockCopy(nameBytes, 0, buffer, nOffset, nNameLen);
             nOffset += nNameLen;
             // The new array is all zeros, so this copy pads the rest of the 64-byte name field
             // with zeros.
             if (nNameLen < 64)
             {
-                tmpBuff4 = new byte[64 - nNameLen];
-                System.Buffer.BlockCopy(tmpBuff4, 0, tmpBuff, nOffset, tmpBuff4.Length);
-                nOffset += tmpBuff4.Length;
+                byte[] padding = new byte[64 - nNameLen];
+                System.Buffer.BlockCopy(padding, 0, buffer, nOffset, padding.Length);
+                nOffset += padding.Length;
             }
-            byte[] tmpBuff5 = System.BitConverter.GetBytes(UserNum);
-            System.Buffer.BlockCopy(tmpBuff5, 0, tmpBuff, nOffset, tmpBuff5.Length);
-            nOffset += tmpBuff5.Length;
+            byte[] userNumBytes = System.BitConverter.GetBytes(UserNum);
+            System.Buffer.BlockCopy(userNumBytes, 0, buffer, nOffset, userNumBytes.Length);
+            nOffset += userNumBytes.Length;
 
             // SetUserInfo must hold at least UserNum entries. A negative UserNum makes the buffer
             // allocation above throw.
             for (int i = 0; i < UserNum; i++)
             {
-                byte[] tmpBuff6 = SetUserInfo[i].GetBuffer();
-                System.Buffer.BlockCopy(tmpBuff6, 0, tmpBuff, nOffset, tmpBuff6.Length);
-                nOffset += tmpBuff6.Length;
+                byte[] userBytes = SetUserInfo[i].GetBuffer();
+                System.Buffer.BlockCopy(userBytes, 0, buffer, nOffset, userBytes.Length);
+                nOffset += userBytes.Length;
             }
-            return tmpBuff;
+            return buffer;
         }
     }
 }

@@ -20,9 +20,9 @@ public class SELTEDOR_SET_USERGROUP_RESPONSE : IResponse
         // A count of zero or less yields an empty list and reads nothing more.
         for (int i = 0; i < UserGrpNum; i++)
         {
-            HWCLOUD_SET_USERGROUP_INFO_ACK hWCLOUD_SET_USERGROUP_INFO_ACK = new HWCLOUD_SET_USERGROUP_INFO_ACK();
-            hWCLOUD_SET_USERGROUP_INFO_ACK.Read(reader);
-            HwCloudSetUserGroupInfoAck.Add(hWCLOUD_SET_USERGROUP_INFO_ACK);
+            HWCLOUD_SET_USERGROUP_INFO_ACK groupAck = new HWCLOUD_SET_USERGROUP_INFO_ACK();
+            groupAck.Read(reader);
+            HwCloudSetUserGroupInfoAck.Add(groupAck);
         }
     }
 }
@@ -55,9 +55,9 @@ public class HWCLOUD_SET_USERGROUP_INFO_ACK
         // UserNum taken from the stream drives the loop; a negative value reads no user entries.
         for (int i = 0; i < UserNum; i++)
         {
-            SET_USERINFO_ACK sET_USERINFO_ACK= new SET_USERINFO_ACK();
-            sET_USERINFO_ACK.Read(reader);
-            SetUserInfoAck.Add(sET_USERINFO_ACK);
+            SET_USERINFO_ACK userAck= new SET_USERINFO_ACK();
+            userAck.Read(reader);
+            SetUserInfoAck.Add(userAck);
         }
     }
 }

@@ -33,27 +33,27 @@ namespace Zaltetec.Monitoring.Client
             // are the four shorts.
             byte[] buff = new byte[8 + QUICKLYCONFIRM_INFO.ObjectSize + SET_ADAPER_INFO.ObjectSize * this.nConvNum];
 
-            int size = 0;
+            int offset = 0;
 
             byte[] tmp = this.stQuicklyConfirmInfo.GetBuffer();
-            System.Buffer.BlockCopy(tmp, 0, buff, size, tmp.Length);
-            size += tmp.Length;
+            System.Buffer.BlockCopy(tmp, 0, buff, offset, tmp.Length);
+            offset += tmp.Length;
 
             tmp = System.BitConverter.GetBytes(this.nWindFieldID);
-            System.Buffer.BlockCopy(tmp, 0, buff, size, tmp.Length);
-            size += tmp.Length;
+            System.Buffer.BlockCopy(tmp, 0, buff, offset, tmp.Length);
+            offset += tmp.Length;
 
             tmp = System.BitConverter.GetBytes(this.nRsv);
-            System.Buffer.BlockCopy(tmp, 0, buff, size, tmp.Length);
-            size += tmp.Length;
+            System.Buffer.BlockCopy(tmp, 0, buff, offset, tmp.Length);
+            offset += tmp.Length;
 
             tmp = System.BitConverter.GetBytes(this.nMaxConvID);
-            System.Buffer.BlockCopy(tmp, 0, buff, size, tmp.Length);
-            size += tmp.Length;
+            System.Buffer.BlockCopy(tmp, 0, buff, offset, tmp.Length);
+            offset += tmp.Length;
 
             tmp = System.BitConverter.GetBytes(this.nConvNum);
-            System.Buffer.BlockCopy(tmp, 0, buff, size, tmp.Length);
-            size += tmp.Length;
+            System.Buffer.BlockCopy(tmp, 0, buff, offset, tmp.Length);
+            offset += tmp.Length;
 
             // The list must be set before this call. Each entry's buffer has to fit into the
             // SET_ADAPER_INFO.ObjectSize slot it was sized for.
@@ -61,8 +61,8 @@ namespace Zaltetec.Monitoring.Client
             {
                 
                 tmp = item.GetBuffer();
-                System.Buffer.BlockCopy(tmp, 0, buff, size, tmp.Length);
-                size += tmp.Length;
+                System.Buffer.BlockCopy(tmp, 0, buff, offset, tmp.Length);
+                offset += tmp.Length;
             }
 
             return buff;

@@ -54,7 +54,7 @@ namespace Zaltetec.Monitoring.Client
             // With no wind fields, WindFieldInfo is never touched, so it may be null in that case.
             if (WindFieldNumber > 0)
             {
-                List<byte[]> sB = new List<byte[]>();
+                List<byte[]> recordBuffers = new List<byte[]>();
                 int totalLength = 0; byte[] tempbuffer;
                 // WindFieldNumber drives the loop, so WindFieldInfo must hold at least that many
                 // entries.
@@ -62,7 +62,7 @@ namespace Zaltetec.Monitoring.Client
                 {
                     tempbuffer = WindFieldInfo[i].GetBuffer();
                     totalLength += tempbuffer.Length;
-                    sB.Add(tempbuffer);
+                    recordBuffers.Add(tempbuffer);
                 }
                 // Layout is header, then the 2-byte count, then the 2-byte reserved field, then
                 // the records in list order.
@@ -82,7 +82,7 @@ namespace Zaltetec.Monitoring.Client
 
                 for (int i = 0; i < WindFieldNumber; i++)
                 {
-                    tempbuffer = sB[i];
+                    tempbuffer = recordBuffers[i];
                     Buffer.BlockCopy(tempbuffer, 0, buffer, totalLength, tempbuffer.Length);
                     totalLength += tempbuffer.Length;
                 }

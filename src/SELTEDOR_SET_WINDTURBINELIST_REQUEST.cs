@@ -42,39 +42,39 @@ namespace Zaltetec.Monitoring.Client
             // must handle null.
             if (WindTurbinenumber > 0)
             {
-                List<byte[]> result = new List<byte[]>();
-                int nHappedCount = 0;
+                List<byte[]> entryBuffers = new List<byte[]>();
+                int totalLength = 0;
                 // Each turbine entry is serialised first so the total buffer size is known before
                 // allocation.
                 for (int i = 0; i < WindTurbinenumber; ++i)
                 {
-                    byte[] temp = WindTurbinelistInfo[i].GetBuffer();
-                    nHappedCount += temp.Length;
-                    result.Add(temp);
+                    byte[] entryBytes = WindTurbinelistInfo[i].GetBuffer();
+                    totalLength += entryBytes.Length;
+                    entryBuffers.Add(entryBytes);
                 }
 
                 // sizeof(int) covers the two 2-byte fields WindFieldID and WindTurbinenumber.
-                byte[] data = new byte[sizeof(int) + nHappedCount + QUICKLYCONFIRM_INFO.ObjectSize];
+                byte[] data = new byte[sizeof(int) + totalLength + QUICKLYCONFIRM_INFO.ObjectSize];
                 int currentCount = 0;
 
-                byte[] temp2 = stQuicklyConfirmInfo.GetBuffer();
-                System.Buffer.BlockCopy(temp2, 0, data, currentCount, temp2.Length);
-                currentCount += temp2.Length;
+                byte[] temp = stQuicklyConfirmInfo.GetBuffer();
+                System.Buffer.BlockCopy(temp, 0, data, currentCount, temp.Length);
+                currentCount += temp.Length;
 
-                temp2 = BitConverter.GetBytes(WindFieldID);
-                System.Buffer.BlockCopy(temp2, 0, data, currentCount, temp2.Length);
-                currentCount += temp2.Length;
+                temp = BitConverter.GetBytes(WindFieldID);
+                System.Buffer.BlockCopy(temp, 0, data, currentCount, temp.Length);
+                currentCount += temp.Length;
 
-                temp2 = BitConverter.GetBytes(WindTurbinenumber);
-                System.Buffer.BlockCopy(temp2, 0, data, currentCount, temp2.Length);
-                currentCount += temp2.Length;
+                temp = BitConverter.GetBytes(WindTurbinenumber);
+                System.Buffer.BlockCopy(temp, 0, data, currentCount, temp.Length);
+                currentCount += temp.Length;
 
                 // Entries are written in the same order they were measured.
                 for (int n = 0; n < WindTurbinenumber; ++n)
                 {
-                    temp2 = result[n];
-                    System.Buffer.BlockCopy(temp2, 0, data, currentCount, temp2.Length);
-                    currentCount += temp2.Length;
+                    temp = entryBuffers[n];
+                    System.Buffer.BlockCopy(temp, 0, data, currentCount, temp.Length);
+                    currentCount += temp.Length;
                 }
 
                 return data;

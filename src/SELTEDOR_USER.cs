@@ -57,8 +57,8 @@ namespace Zaltetec.Monitoring.Client
             // The user name occupies a fixed 32-byte field; embedded NUL padding is stripped after
             // decoding as UTF-8.
             byte[] tmpBytes = reader.ReadBytes(32);
-            String t = Encoding.UTF8.GetString(tmpBytes);
-            aucUserName = t.Replace("\0", "");
+            String userName = Encoding.UTF8.GetString(tmpBytes);
+            aucUserName = userName.Replace("\0", "");
 
             // stRoleInfo is created in the constructor, so Read fills the existing instance
             // instead of allocating one.
@@ -300,10 +300,9 @@ namespace Zaltetec.Monitoring.Client
             // The name is copied into a zeroed 32-byte field: longer names are cut at 32 bytes,
             // shorter ones padded with zeros.
             buffer = new byte[MaxNameLen];
-            // Encoding.Default is the machine's ANSI code page, so both ends must share it for
-            // names to round-trip.
-            Byte[] buffer0 = Encoding.Default.GetBytes(ConvName);
-            Buffer.BlockCopy(buffer0, 0, buffer, 0, Math.Min(buffer.Length, buffer0.Length));
+            // On net10.0 Encoding.Default is UTF-8, whatever the machine's locale.
+            Byte[] nameBytes = Encoding.Default.GetBytes(ConvName);
+            Buffer.BlockCopy(nameBytes, 0, buffer, 0, Math.Min(buffer.Length, nameBytes.Length));
             writer.Write(buffer, 0, MaxNameLen);
         }
 

@@ -73,7 +73,6 @@ namespace Zaltetec.Monitoring.Client
             if (cConvNameData.Length < 32)
             {
                 byte[] otherData = new byte[32 - cConvNameData.Length];
-                otherData[0] = 0;
                 Buffer.BlockCopy(otherData, 0, buffer, position, otherData.Length);
                 position += otherData.Length;
             }

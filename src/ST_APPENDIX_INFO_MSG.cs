@@ -70,12 +70,12 @@ namespace Zaltetec.Monitoring.Client
 
             // Each entry holds a 4-byte offset followed by a 32-byte name, which matches the 36
             // bytes per file counted in the head size.
-            foreach (var adnperxname in appendixmsg.AppendixHeadInfo.AppendixNameSizeInfo)
+            foreach (var nameSizeInfo in appendixmsg.AppendixHeadInfo.AppendixNameSizeInfo)
             {
-                bytecopy = BitConverter.GetBytes(adnperxname.AppendixOffset);
+                bytecopy = BitConverter.GetBytes(nameSizeInfo.AppendixOffset);
                 Buffer.BlockCopy(bytecopy, 0, appendixmsg.Data, index, bytecopy.Length);
                 index += bytecopy.Length;
-                bytecopy = Encoding.UTF8.GetBytes(adnperxname.AppendixName);
+                bytecopy = Encoding.UTF8.GetBytes(nameSizeInfo.AppendixName);
                 // UTF-8 names longer than 32 bytes are cut at byte 32, which can split a
                 // multi-byte character.
                 int nameLength = Math.Min(bytecopy.Length, 32);

@@ -69,33 +69,33 @@ namespace Zaltetec.Monitoring.Client
             string tmpstr = (System.Text.Encoding.UTF8.GetString(buffer));
             this.UserName = tmpstr.Replace("\0", "");
             buffer = reader.ReadBytes(32);
-            sbyte len = -1;
-            bool ishave = false;
-            // Finds the first NUL; len is the index of the last password byte before it, so a NUL
-            // at 0 gives -1.
+            sbyte lastIndex = -1;
+            bool nulFound = false;
+            // Finds the first NUL; lastIndex is the index of the last password byte before it, so a
+            // NUL at 0 gives -1.
             for (int i = 0; i < 32; i++)
             {
                 if (buffer[i] == 0)
                 {
-                    len = (sbyte)(i - 1);
-                    ishave = true;
+                    lastIndex = (sbyte)(i - 1);
+                    nulFound = true;
                     break;
                 }
             }
             // No NUL in all 32 bytes means the password fills the whole field.
-            if (ishave == false)
+            if (nulFound == false)
             {
-                len = 31;
+                lastIndex = 31;
             }
             // An empty password becomes a zero-length array.
-            if (len == -1)
+            if (lastIndex == -1)
             {
                 this.Password = new byte[0];
             }
             else
             {
-                this.Password = new byte[len + 1];
-                for (int i = 0; i < len + 1; i++)
+                this.Password = new byte[lastIndex + 1];
+                for (int i = 0; i < lastIndex + 1; i++)
                 {
                     this.Password[i] = buffer[i];
                 }
@@ -119,7 +119,7 @@ namespace Zaltetec.Monitoring.Client
         /// </summary>
         public byte[] GetBuffer()
         {
-            byte[] buffer = new byte[84];
+            byte[] buffer = new byte[ObjectSize];
             int ofs = 0;
             // A name longer than 32 encoded bytes is cut at 32, so the later fields keep their
             // places.

@@ -20,9 +20,9 @@ namespace Zaltetec.Monitoring.Client
             stMGetSingleModelDefaultPermitedVisitorAck = new List<ST_M_SET_SINGLE_MODEL_DEFAULT_PERMITED_VISITOR_REQ>();
             for (int i = 0; i < lConvModelNum; ++i)
             {
-                ST_M_SET_SINGLE_MODEL_DEFAULT_PERMITED_VISITOR_REQ multiModelDefaultAck = new ST_M_SET_SINGLE_MODEL_DEFAULT_PERMITED_VISITOR_REQ();
-                multiModelDefaultAck.Read(reader);
-                stMGetSingleModelDefaultPermitedVisitorAck.Add(multiModelDefaultAck);
+                ST_M_SET_SINGLE_MODEL_DEFAULT_PERMITED_VISITOR_REQ singleModelAck = new ST_M_SET_SINGLE_MODEL_DEFAULT_PERMITED_VISITOR_REQ();
+                singleModelAck.Read(reader);
+                stMGetSingleModelDefaultPermitedVisitorAck.Add(singleModelAck);
             }
         }
         

@@ -23,9 +23,9 @@ namespace Zaltetec.Monitoring.Client
             // A zero or negative count reads no visitors and leaves an empty list.
             for (int i = 0; i < lDefaultPermitedVistorNum; ++i)
             {
-                ST_DFAULT_PERMITED_VISITOR permitedVistor = new ST_DFAULT_PERMITED_VISITOR();
-                permitedVistor.Read(reader);
-                stDefaultPermitedVisitor.Add(permitedVistor);
+                ST_DFAULT_PERMITED_VISITOR permitedVisitor = new ST_DFAULT_PERMITED_VISITOR();
+                permitedVisitor.Read(reader);
+                stDefaultPermitedVisitor.Add(permitedVisitor);
             }
         }
 

@@ -29,7 +29,7 @@ namespace Zaltetec.Monitoring.Client
         }
         public byte[] GetBuffer()
         {
-            // Assumes the role block is an Int32 count, an Int32 more, then one Int32 per role;
+            // Int32 group id, then the role block (Int32 count and one Int32 per role);
             // e.g. 3 roles give 4+4+12 = 20 bytes.
             byte[] buffer = new byte[sizeof(Int32) * 2 + this.stRoleInfo.lRoleNum * sizeof(Int32)];
             int ofs = 0;

@@ -70,9 +70,8 @@ namespace Zaltetec.Monitoring.Client
             ofs += tmpbuf.Length;            
             foreach (byte[] buf in buffers)
             {
-                tmpbuf = buf;
-                System.Buffer.BlockCopy(tmpbuf, 0, buffer, ofs, tmpbuf.Length);
-                ofs += tmpbuf.Length;
+                System.Buffer.BlockCopy(buf, 0, buffer, ofs, buf.Length);
+                ofs += buf.Length;
             }
             return buffer;
         }

@@ -84,29 +84,28 @@ namespace Zaltetec.Monitoring.Client
             // plus every role entry. Entries are serialized first so their total length is known
             // before allocating.
             Byte[] buffer = new Byte[4 + QUICKLYCONFIRM_INFO.ObjectSize + length];
-            int i = 0;
+            int offset = 0;
 
             // 确认码信息
             bufferTemp = stQuicklyConfirmInfo.GetBuffer();
-            Buffer.BlockCopy(bufferTemp, 0, buffer, i, bufferTemp.Length);
-            i += bufferTemp.Length;
+            Buffer.BlockCopy(bufferTemp, 0, buffer, offset, bufferTemp.Length);
+            offset += bufferTemp.Length;
 
             // 记录数
             bufferTemp = BitConverter.GetBytes(nRecordNum);
-            Buffer.BlockCopy(bufferTemp, 0, buffer, i, bufferTemp.Length);
-            i += bufferTemp.Length;
+            Buffer.BlockCopy(bufferTemp, 0, buffer, offset, bufferTemp.Length);
+            offset += bufferTemp.Length;
 
             // 预留
             bufferTemp = BitConverter.GetBytes(nRsv);
-            Buffer.BlockCopy(bufferTemp, 0, buffer, i, bufferTemp.Length);
-            i += bufferTemp.Length;
+            Buffer.BlockCopy(bufferTemp, 0, buffer, offset, bufferTemp.Length);
+            offset += bufferTemp.Length;
 
             // 用户角色信息
             foreach (Byte[] item in buffers)
             {
-                bufferTemp = item;
-                Buffer.BlockCopy(bufferTemp, 0, buffer, i, bufferTemp.Length);
-                i += bufferTemp.Length;
+                Buffer.BlockCopy(item, 0, buffer, offset, item.Length);
+                offset += item.Length;
             }
 
             return buffer;

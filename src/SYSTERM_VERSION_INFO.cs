@@ -65,7 +65,7 @@ namespace Zaltetec.Monitoring.Client
         public byte[] GetBuffer()
         {
             // 11 * 4 + 21 * 4 = 128 bytes, which matches ObjectSize.
-            byte[] data = new byte[128];
+            byte[] data = new byte[ObjectSize];
             int currentCount = 0;
 
             // Fields are written in declaration order. Reordering them changes the wire layout.

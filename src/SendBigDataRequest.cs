@@ -75,11 +75,11 @@ namespace Zaltetec.Monitoring.Client
         }
 
         // 数据缓存(压缩前的数据)
-        private Byte[] reserved;
+        private Byte[] dataBuff;
         public Byte[] DataBuff
         {
-            get { return reserved; }
-            set { reserved = value; }
+            get { return dataBuff; }
+            set { dataBuff = value; }
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace Zaltetec.Monitoring.Client
             // more would be written with a truncated length. DataBuff must not be null.
             this.DataBuffSize = (UInt16)this.DataBuff.Length;
             writer.Write(this.DataBuffSize);
-            writer.Write(this.DataBuff, 0, (int)this.DataBuffSize);
+            writer.Write(this.DataBuff, 0, this.DataBuffSize);
         }
 
     };

@@ -57,8 +57,7 @@ namespace Zaltetec.Monitoring.Client
             // Writes ConvNum adapters, so the list must hold at least that many.
             for (int idx = 0; idx < ConvNum; idx++)
             {
-                IRequest para = Adapters[idx];
-                para.Write(writer);
+                Adapters[idx].Write(writer);
             }
         }
     }

@@ -132,9 +132,8 @@ namespace Zaltetec.Monitoring.Client
                 // Channel blocks are copied in list order, after all the fixed fields.
                 for (int i = 0; i < nChannelNum; i++)
                 {
-                    temp = list[i];
-                    Buffer.BlockCopy(temp, 0, result, offset, temp.Length);
-                    offset += temp.Length;
+                    Buffer.BlockCopy(list[i], 0, result, offset, list[i].Length);
+                    offset += list[i].Length;
                 }
                 return result;
             }

@@ -13,7 +13,7 @@ namespace Zaltetec.Monitoring.Client
         {
             set
             {
-                if (value == true)
+                if (value)
                 {
                     this.start = 1;
                 }
@@ -25,7 +25,7 @@ namespace Zaltetec.Monitoring.Client
             get
             {
                 // Any nonzero value read from the wire counts as started, not only 1.
-                return (this.start != 0) ? true : false;
+                return this.start != 0;
             }
         }
         private UInt16 start = 1;
@@ -42,8 +42,8 @@ namespace Zaltetec.Monitoring.Client
         {
             this.Header.Write(writer);
 
-            writer.Write((UInt16)start);
-            writer.Write((UInt16)period);
+            writer.Write(start);
+            writer.Write(period);
         }
         public void Read(BinaryReader reader)
         {

@@ -60,39 +60,39 @@ namespace Zaltetec.Monitoring.Client
         {
             // The 16 bytes are 4+4+1+1+2+2+2, exactly the fields written below in this order.
             byte[] buffer = new byte[16];
-            int p_i = 0;
-            byte[] p_r_byte;
+            int offset = 0;
+            byte[] bytes;
 
-            p_r_byte = BitConverter.GetBytes(lMinTime);
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = BitConverter.GetBytes(lMinTime);
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
-            p_r_byte = BitConverter.GetBytes(lMaxTime);
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = BitConverter.GetBytes(lMaxTime);
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
             // The sbyte is reinterpreted as a byte, so -1 goes out as 0xFF.
-            p_r_byte = new byte[1] { (byte)cDevFrom };
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = new byte[1] { (byte)cDevFrom };
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
-            p_r_byte = new byte[1] { (byte)cFileType };
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = new byte[1] { (byte)cFileType };
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
 
             // BitConverter uses host byte order for the multi-byte fields.
-            p_r_byte = BitConverter.GetBytes(nConvFrom);
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = BitConverter.GetBytes(nConvFrom);
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
-            p_r_byte = BitConverter.GetBytes(nWindFieldID);
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = BitConverter.GetBytes(nWindFieldID);
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
-            p_r_byte = BitConverter.GetBytes(lLimitNum);
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = BitConverter.GetBytes(lLimitNum);
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
             return buffer;
         }
@@ -139,45 +139,45 @@ namespace Zaltetec.Monitoring.Client
             if (RecordNum > 0)
             {
                 List<byte[]> listBuffer = new List<byte[]>();
-                int totalcount = 0;
+                int totalLength = 0;
                 // CloudChangeUserInfo must hold at least RecordNum entries. Entries past RecordNum
                 // are not sent.
                 for (int i = 0; i < RecordNum; i++)
                 {
                     byte[] temp = CloudChangeUserInfo[i].GetBuffer();
-                    totalcount += temp.Length;
+                    totalLength += temp.Length;
                     listBuffer.Add(temp);
                 }
                 // The 4 bytes hold the RecordNum and RecordSize shorts. Two records of n bytes
                 // each give 4 + 2n + QUICKLYCONFIRM_INFO.ObjectSize.
-                byte[] buffer = new byte[4 + totalcount + QUICKLYCONFIRM_INFO.ObjectSize];
+                byte[] buffer = new byte[4 + totalLength + QUICKLYCONFIRM_INFO.ObjectSize];
 
-                int p_i = 0;
-                byte[] p_r_byte;
+                int offset = 0;
+                byte[] bytes;
 
                 // stQuicklyConfirmInfo must be set. Its buffer must not be longer than
                 // QUICKLYCONFIRM_INFO.ObjectSize, or the later copies overrun the array and
                 // BlockCopy throws.
-                p_r_byte = stQuicklyConfirmInfo.GetBuffer();
-                Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-                p_i += p_r_byte.Length;
+                bytes = stQuicklyConfirmInfo.GetBuffer();
+                Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+                offset += bytes.Length;
 
-                p_r_byte = BitConverter.GetBytes(this.RecordNum);
-                Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-                p_i += p_r_byte.Length;
+                bytes = BitConverter.GetBytes(this.RecordNum);
+                Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+                offset += bytes.Length;
 
                 // RecordSize is sent as given. It is not compared with the actual length of each
                 // serialized record.
-                p_r_byte = BitConverter.GetBytes(RecordSize);
-                Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-                p_i += p_r_byte.Length;
+                bytes = BitConverter.GetBytes(RecordSize);
+                Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+                offset += bytes.Length;
 
 
                 for (int i = 0; i < RecordNum; i++)
                 {
-                    p_r_byte = listBuffer[i];
-                    Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-                    p_i += p_r_byte.Length;
+                    bytes = listBuffer[i];
+                    Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+                    offset += bytes.Length;
                 }
 
                 return buffer;
@@ -218,17 +218,16 @@ namespace Zaltetec.Monitoring.Client
 
             byte[] buffer = new byte[4 + temp.Length];
 
-            int p_i = 0;
-            byte[] p_r_byte;
+            int offset = 0;
+            byte[] bytes;
 
             // State goes first as 4 bytes, followed directly by the user info bytes.
-            p_r_byte = BitConverter.GetBytes(this.State);
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = BitConverter.GetBytes(this.State);
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
-            p_r_byte = temp;
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            Buffer.BlockCopy(temp, 0, buffer, offset, temp.Length);
+            offset += temp.Length;
 
             return buffer;
         }
@@ -424,32 +423,32 @@ namespace Zaltetec.Monitoring.Client
             // covers IdentifyCode so the whole header fits.
             byte[] buffer = new byte[HeaderSize + 4];
 
-            int p_i = 0;
-            byte[] p_r_byte;
+            int offset = 0;
+            byte[] bytes;
 
-            p_r_byte = BitConverter.GetBytes(this.Tag);
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = BitConverter.GetBytes(this.Tag);
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
-            p_r_byte = BitConverter.GetBytes(this.Len);
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = BitConverter.GetBytes(this.Len);
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
-            p_r_byte = new byte[1] { this.AckFlag };
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = new byte[1] { this.AckFlag };
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
-            p_r_byte = new byte[1] { this.SendSeq };
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = new byte[1] { this.SendSeq };
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
-            p_r_byte = BitConverter.GetBytes(this.MsgType);
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = BitConverter.GetBytes(this.MsgType);
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
-            p_r_byte = BitConverter.GetBytes(this.IdentifyCode);
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = BitConverter.GetBytes(this.IdentifyCode);
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
             return buffer;
         }
@@ -631,9 +630,8 @@ namespace Zaltetec.Monitoring.Client
         /// </summary>
         public HistDataMonthRequest()
         {
-            // The header must exist before ParamNum is assigned, because the ParamNum setter
-            // writes Header.Len. Object initializers run after this constructor, so they can set
-            // ParamNum.
+            // Object initializers run after this constructor, so a ParamNum set there recomputes
+            // Header.Len.
             Header = new MessageHeader();
             Header.IdentifyCode = Identifier;
             Header.MsgType = (ushort)MessageType.HistDataMonthReq;
@@ -772,64 +770,64 @@ namespace Zaltetec.Monitoring.Client
             // reserved.
             byte[] buffer = new byte[40 + QUICKLYCONFIRM_INFO.ObjectSize];
 
-            int p_i = 0;
-            byte[] p_r_byte;
+            int offset = 0;
+            byte[] bytes;
 
             // stQuicklyConfirmInfo must be set before this call, or it throws
             // NullReferenceException.
-            p_r_byte = stQuicklyConfirmInfo.GetBuffer();
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = stQuicklyConfirmInfo.GetBuffer();
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
-            p_r_byte = BitConverter.GetBytes(this.nWindFieldID);
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = BitConverter.GetBytes(this.nWindFieldID);
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
-            p_r_byte = BitConverter.GetBytes(this.nConvID);
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = BitConverter.GetBytes(this.nConvID);
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
-            p_r_byte = BitConverter.GetBytes(this.lMaintenanceOrder);
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = BitConverter.GetBytes(this.lMaintenanceOrder);
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
-            p_r_byte = BitConverter.GetBytes(this.lBuildPersionID);
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = BitConverter.GetBytes(this.lBuildPersionID);
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
-            p_r_byte = BitConverter.GetBytes(this.lScenePersionliableID);
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = BitConverter.GetBytes(this.lScenePersionliableID);
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
-            p_r_byte = BitConverter.GetBytes(this.lSceneHandlingPersionID);
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = BitConverter.GetBytes(this.lSceneHandlingPersionID);
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
-            p_r_byte = BitConverter.GetBytes(this.lServiceExpertID);
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = BitConverter.GetBytes(this.lServiceExpertID);
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
-            p_r_byte = BitConverter.GetBytes(this.lRDPersionliableID);
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = BitConverter.GetBytes(this.lRDPersionliableID);
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
-            p_r_byte = BitConverter.GetBytes(this.lRDHandlingPersionID);
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = BitConverter.GetBytes(this.lRDHandlingPersionID);
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
-            p_r_byte = BitConverter.GetBytes(this.lQuestionAuditorID);
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = BitConverter.GetBytes(this.lQuestionAuditorID);
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
             // A negative role ID keeps its bit pattern, so -1 is sent as 0xFF.
-            p_r_byte = new byte[1] { (byte)cPracticeStayRoleID };
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = new byte[1] { (byte)cPracticeStayRoleID };
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
             // The three reserved bytes are always zero. cRsv is not copied into the buffer.
-            p_r_byte = new byte[3];
-            Buffer.BlockCopy(p_r_byte, 0, buffer, p_i, p_r_byte.Length);
-            p_i += p_r_byte.Length;
+            bytes = new byte[3];
+            Buffer.BlockCopy(bytes, 0, buffer, offset, bytes.Length);
+            offset += bytes.Length;
 
             return buffer;
         }
