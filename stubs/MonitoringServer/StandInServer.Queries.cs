@@ -7,37 +7,39 @@ namespace Zaltetec.Monitoring.StandIn
     using System.Linq;
     using System.Net;
     using System.Text;
+    using Zaltetec.Monitoring.Client;
 
     public partial class StandInServer
     {
         /// <summary>
-        /// Seconds between the history values of a day (144), a month (124) and a year (186) reply.
+        /// By request type: values per record and seconds between them, for a day (144 × 600 s),
+        /// a month (124 × 21600 s) and a year (186 × 172800 s) reply.
         /// </summary>
         private static readonly Dictionary<ushort, int[]> HistoryLayouts = new Dictionary<ushort, int[]>
         {
-            { 21, new[] { 144, 600 } },
-            { 22, new[] { 124, 21600 } },
-            { 23, new[] { 186, 172800 } },
+            { (ushort)MessageType.HistDataDayReq, new[] { HisDataPointDayRecord.MaxPointCunt, 600 } },
+            { (ushort)MessageType.HistDataMonthReq, new[] { HisDataPointMonthRecord.MaxPointCunt, 21600 } },
+            { (ushort)MessageType.HistDataYearReq, new[] { HisDataPointYearRecord.MaxPointCunt, 172800 } },
         };
 
         partial void RegisterQueries()
         {
-            this.handlers[6] = this.OnEventRecord;
-            this.handlers[8] = this.OnFileList;
-            this.handlers[9] = this.OnFileData;
-            this.handlers[21] = this.OnHistData;
-            this.handlers[22] = this.OnHistData;
-            this.handlers[23] = this.OnHistData;
-            this.handlers[17] = this.OnServerFileConf;
-            this.handlers[15] = this.OnServerConfigVersion;
-            this.handlers[34] = this.OnPowerTrendChart;
-            this.handlers[32] = this.OnGetUserInfo;
-            this.handlers[33] = this.OnSetUserInfo;
-            this.handlers[27] = this.OnGetAdapterCfg;
-            this.handlers[28] = this.OnSetAdapterCfg;
-            this.handlers[103] = this.OnSendBigData;
-            this.handlers[78] = this.OnSetUserRolePermission;
-            this.handlers[79] = this.OnSetUserPermissionMsgmap;
+            this.handlers[(ushort)MessageType.EventReq] = this.OnEventRecord;
+            this.handlers[(ushort)MessageType.WaveListReq] = this.OnFileList;
+            this.handlers[(ushort)MessageType.WaveDataReq] = this.OnFileData;
+            this.handlers[(ushort)MessageType.HistDataDayReq] = this.OnHistData;
+            this.handlers[(ushort)MessageType.HistDataMonthReq] = this.OnHistData;
+            this.handlers[(ushort)MessageType.HistDataYearReq] = this.OnHistData;
+            this.handlers[(ushort)MessageType.GetServerFileConfReq] = this.OnServerFileConf;
+            this.handlers[(ushort)MessageType.GetServerConfigVersionReq] = this.OnServerConfigVersion;
+            this.handlers[(ushort)MessageType.GetPowerTrendChartReq] = this.OnPowerTrendChart;
+            this.handlers[(ushort)MessageType.GetUserInfoReq] = this.OnGetUserInfo;
+            this.handlers[(ushort)MessageType.SetUserInfoReq] = this.OnSetUserInfo;
+            this.handlers[(ushort)MessageType.GetAdaptorConfigReq] = this.OnGetAdapterCfg;
+            this.handlers[(ushort)MessageType.SetAdaptorConfigReq] = this.OnSetAdapterCfg;
+            this.handlers[(ushort)MessageType.SendBigData] = this.OnSendBigData;
+            this.handlers[(ushort)MessageType.CldSetUserRolePms] = this.OnSetUserRolePermission;
+            this.handlers[(ushort)MessageType.CldSetUserPmsMsgmap] = this.OnSetUserPermissionMsgmap;
         }
 
         /// <summary>
@@ -214,7 +216,7 @@ namespace Zaltetec.Monitoring.StandIn
         private void OnServerConfigVersion(Session session, Frame frame)
         {
             int type = frame.Reader().ReadInt32();
-            session.Send(10015, frame.IdentifyCode, Body(w =>
+            session.Send((ushort)MessageType.GetServerConfigResponse, frame.IdentifyCode, Body(w =>
             {
                 w.Write(type);
                 w.Write(type == 4 ? this.Data.Farm.ConfigVersion : 0u);
@@ -226,7 +228,7 @@ namespace Zaltetec.Monitoring.StandIn
             byte id = frame.Reader().ReadByte();
             StandInConverter conv = this.Data.Farm.Converters.FirstOrDefault(c => c.Id == id);
             int[] trend = conv == null ? new int[0] : this.Data.PowerTrend;
-            session.Send(10034, frame.IdentifyCode, Body(w =>
+            session.Send((ushort)MessageType.GetPowerTrendChartResponse, frame.IdentifyCode, Body(w =>
             {
                 w.Write(id);
                 w.Write((byte)0);
@@ -246,10 +248,10 @@ namespace Zaltetec.Monitoring.StandIn
             {
                 users = this.Data.Users.ToList();
             }
-            session.Send(10032, frame.IdentifyCode, Body(w =>
+            session.Send((ushort)MessageType.GetUserInfoResponse, frame.IdentifyCode, Body(w =>
             {
                 w.Write((ushort)users.Count);
-                w.Write((ushort)132);
+                w.Write((ushort)UserInfo.Length);
                 foreach (StandInUser user in users)
                 {
                     WriteText(w, user.Name, 64);
@@ -303,7 +305,7 @@ namespace Zaltetec.Monitoring.StandIn
                     results.Add(0);
                 }
             }
-            session.Send(10033, frame.IdentifyCode, Body(w =>
+            session.Send((ushort)MessageType.SetUserInfoResponse, frame.IdentifyCode, Body(w =>
             {
                 w.Write((ushort)results.Count);
                 w.Write((ushort)4);
@@ -314,7 +316,7 @@ namespace Zaltetec.Monitoring.StandIn
         private void OnGetAdapterCfg(Session session, Frame frame)
         {
             StandInFarm farm = this.Data.Farm;
-            session.Send(10027, frame.IdentifyCode, Body(w =>
+            session.Send((ushort)MessageType.GetAdapterCfgResponse, frame.IdentifyCode, Body(w =>
             {
                 lock (farm)
                 {
@@ -363,7 +365,7 @@ namespace Zaltetec.Monitoring.StandIn
                 farm.Converters = converters;
                 farm.ConfigVersion++;
             }
-            session.Send(10028, frame.IdentifyCode, BitConverter.GetBytes(0));
+            session.Send((ushort)MessageType.SetAdapterCfgResponse, frame.IdentifyCode, BitConverter.GetBytes(0));
             this.PushConfigChanged(frame.IdentifyCode);
         }
 
@@ -380,7 +382,7 @@ namespace Zaltetec.Monitoring.StandIn
         private void OnSendBigData(Session session, Frame frame)
         {
             BinaryReader reader = frame.Reader();
-            uint all = reader.ReadUInt32();
+            uint allDataSize = reader.ReadUInt32();
             short type = reader.ReadInt16();
             reader.ReadUInt16();
             ushort num = reader.ReadUInt16();
@@ -398,8 +400,8 @@ namespace Zaltetec.Monitoring.StandIn
             }
             int top = Array.FindLastIndex(parts, p => p != null);
             ushort[] lost = Enumerable.Range(0, top).Where(i => parts[i] == null).Select(i => (ushort)i).ToArray();
-            bool done = parts.All(p => p != null) && parts.Sum(p => p.Length) == all;
-            session.Send(10103, frame.IdentifyCode, Body(w =>
+            bool done = parts.All(p => p != null) && parts.Sum(p => p.Length) == allDataSize;
+            session.Send((ushort)MessageType.SendBigDataResponse, frame.IdentifyCode, Body(w =>
             {
                 w.Write((ushort)(done ? 1 : 0));
                 w.Write((ushort)lost.Length);
@@ -427,7 +429,7 @@ namespace Zaltetec.Monitoring.StandIn
             {
                 this.RolePermissions[role] = words;
             }
-            session.Send(10078, frame.IdentifyCode, BitConverter.GetBytes(0));
+            session.Send((ushort)MessageType.SELTEDOR_SET_USERROLE_PERMISSION_RESPONSE, frame.IdentifyCode, BitConverter.GetBytes(0));
         }
 
         /// <summary>
@@ -447,7 +449,7 @@ namespace Zaltetec.Monitoring.StandIn
                     records.ForEach(r => this.PermissionMsgmap[r.Bit] = r.Code);
                 }
             }
-            session.Send(10079, frame.IdentifyCode, BitConverter.GetBytes(valid ? 0 : -1));
+            session.Send((ushort)MessageType.SELTEDOR_SET_USERPERMISSION_MSGMAP_RESPONSE, frame.IdentifyCode, BitConverter.GetBytes(valid ? 0 : -1));
         }
     }
 }

@@ -4,13 +4,14 @@ namespace Zaltetec.Monitoring.StandIn
     using System;
     using System.IO;
     using System.Linq;
+    using Zaltetec.Monitoring.Client;
 
     public partial class StandInServer
     {
         partial void RegisterReports()
         {
-            this.handlers[4] = this.OnWindfieldData;
-            this.handlers[19] = this.OnInvComsts;
+            this.handlers[(ushort)MessageType.WindfieldDataReq] = this.OnWindfieldData;
+            this.handlers[(ushort)MessageType.InvComSts] = this.OnInvComsts;
         }
 
         /// <summary>
@@ -22,9 +23,9 @@ namespace Zaltetec.Monitoring.StandIn
             BinaryReader reader = frame.Reader();
             ushort start = reader.ReadUInt16();
             ushort period = reader.ReadUInt16();
-            session.Send(10004, frame.IdentifyCode, frame.Body);
+            session.Send((ushort)MessageType.ReportWindFieldPara, frame.IdentifyCode, frame.Body);
             int tick = 0;
-            session.Repeat(100, frame.IdentifyCode, start != 0 ? period : 0, () => this.WindFieldReport(session, tick++));
+            session.Repeat((ushort)MessageType.WFRealData, frame.IdentifyCode, start != 0 ? period : 0, () => this.WindFieldReport(session, tick++));
         }
 
         /// <summary>
@@ -39,7 +40,7 @@ namespace Zaltetec.Monitoring.StandIn
             {
                 w.Write(time);
                 w.Write((int)this.Data.ProtocolVersions[session.Port.ToString()]);
-                int[] farm = new int[30];
+                int[] farm = new int[WindfieldBasicData.WFPDATANUM];
                 farm[0] = converters.Length;
                 farm[1] = converters.Count(c => c.Enable != 0);
                 farm[2] = converters.Sum(c => c.RatedPower);
@@ -71,7 +72,7 @@ namespace Zaltetec.Monitoring.StandIn
         private void OnInvComsts(Session session, Frame frame)
         {
             ushort period = frame.Reader().ReadUInt16();
-            session.Repeat(19, frame.IdentifyCode, period, () => Body(w =>
+            session.Repeat((ushort)MessageType.InvComSts, frame.IdentifyCode, period, () => Body(w =>
             {
                 StandInConverter[] converters = this.Data.Farm.Converters.ToArray();
                 w.Write(converters.Length);
@@ -91,7 +92,7 @@ namespace Zaltetec.Monitoring.StandIn
         /// </summary>
         private static void SendCopyRight(Session session, Frame frame)
         {
-            session.Send(31, frame.IdentifyCode, Body(w =>
+            session.Send((ushort)MessageType.CopyRightInfoReport, frame.IdentifyCode, Body(w =>
             {
                 w.Write(0);
                 w.Write(1);
@@ -107,7 +108,7 @@ namespace Zaltetec.Monitoring.StandIn
         {
             foreach (Session session in this.Sessions)
             {
-                session.Send(29, identifyCode, BitConverter.GetBytes(this.Data.Farm.ConfigVersion));
+                session.Send((ushort)MessageType.ConfigChanged, identifyCode, BitConverter.GetBytes(this.Data.Farm.ConfigVersion));
             }
         }
     }

@@ -12,6 +12,7 @@ namespace Zaltetec.Monitoring.StandIn
     using System.Net.Sockets;
     using System.Text;
     using System.Threading;
+    using Zaltetec.Monitoring.Client;
     using Zaltetec.Monitoring.Utility;
 
     /// <summary>
@@ -70,7 +71,7 @@ namespace Zaltetec.Monitoring.StandIn
             {
                 MsgType = BitConverter.ToUInt16(rest, 2),
                 IdentifyCode = BitConverter.ToUInt32(rest, 4),
-                Body = rest.Skip(8).ToArray(),
+                Body = rest.Skip(MessageHeader.HeaderSize).ToArray(),
             };
         }
 
@@ -79,7 +80,7 @@ namespace Zaltetec.Monitoring.StandIn
             MemoryStream ms = new MemoryStream();
             BinaryWriter writer = new BinaryWriter(ms);
             writer.Write((ushort)0xE99E);
-            writer.Write((ushort)(8 + body.Length));
+            writer.Write((ushort)(MessageHeader.HeaderSize + body.Length));
             writer.Write((byte)0);
             writer.Write((byte)0);
             writer.Write(msgType);
@@ -151,10 +152,10 @@ namespace Zaltetec.Monitoring.StandIn
         {
             this.Data = data;
             this.AnswerHeartbeats = true;
-            this.handlers[1] = this.OnInitialConnect;
-            this.handlers[2] = this.OnHeartBeat;
-            this.handlers[3] = this.OnLogin;
-            this.handlers[71] = this.OnCldLogin;
+            this.handlers[(ushort)MessageType.InitialConnect] = this.OnInitialConnect;
+            this.handlers[(ushort)MessageType.HeartBeat] = this.OnHeartBeat;
+            this.handlers[(ushort)MessageType.Login] = this.OnLogin;
+            this.handlers[(ushort)MessageType.CldLogin] = this.OnCldLogin;
             this.RegisterQueries();
             this.RegisterReports();
         }
@@ -223,7 +224,7 @@ namespace Zaltetec.Monitoring.StandIn
                     }
                 }
             }
-            catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is EndOfStreamException || e is ArgumentException)
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is ArgumentException)
             {
             }
             finally
@@ -237,13 +238,16 @@ namespace Zaltetec.Monitoring.StandIn
         }
 
         /// <summary>
-        /// Closes every client socket, as a server that goes away would.
+        /// A snapshot of the connections now open.
         /// </summary>
         public List<Session> Sessions
         {
             get { lock (this.sessions) { return this.sessions.ToList(); } }
         }
 
+        /// <summary>
+        /// Closes every client socket, as a server that goes away would.
+        /// </summary>
         public void DropClients()
         {
             lock (this.sessions)
@@ -289,16 +293,16 @@ namespace Zaltetec.Monitoring.StandIn
         /// </summary>
         public static void SendBig(Session session, Frame request, byte[] body)
         {
-            int num = Math.Max(1, (body.Length + PartSize - 1) / PartSize);
-            for (int i = 0; i < num; i++)
+            int partCount = Math.Max(1, (body.Length + PartSize - 1) / PartSize);
+            for (int i = 0; i < partCount; i++)
             {
                 byte[] part = body.Skip(i * PartSize).Take(PartSize).ToArray();
-                session.Send(102, request.IdentifyCode, Body(w =>
+                session.Send((ushort)MessageType.BigDataMessage, request.IdentifyCode, Body(w =>
                 {
                     w.Write((uint)body.Length);
                     w.Write((short)request.MsgType);
                     w.Write(PartSize);
-                    w.Write((ushort)num);
+                    w.Write((ushort)partCount);
                     w.Write((ushort)i);
                     w.Write((ushort)0);
                     w.Write((ushort)part.Length);
@@ -332,7 +336,7 @@ namespace Zaltetec.Monitoring.StandIn
             this.HeartbeatCount++;
             if (this.AnswerHeartbeats)
             {
-                session.Send(10002, frame.IdentifyCode, frame.Body);
+                session.Send((ushort)MessageType.HEART_BEAT, frame.IdentifyCode, frame.Body);
             }
         }
 
@@ -366,7 +370,7 @@ namespace Zaltetec.Monitoring.StandIn
         {
             BinaryReader reader = frame.Reader();
             ushort status = this.CheckLogin(session, ReadText(reader, 64), ReadText(reader, 64));
-            session.Send(10003, frame.IdentifyCode, Body(w =>
+            session.Send((ushort)MessageType.LoginResponse, frame.IdentifyCode, Body(w =>
             {
                 w.Write(status);
                 w.Write((ushort)(status == 0 ? session.User.Level : 0));

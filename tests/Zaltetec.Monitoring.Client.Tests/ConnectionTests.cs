@@ -168,7 +168,7 @@ namespace Zaltetec.Monitoring.Client.Tests
                 // The heartbeat comes back as its reply (10002): one marker byte, then the other
                 // with one length byte, then the rest, each in its own segment.
                 byte[] frame = new BinaryReader(peer.GetStream()).ReadBytes(16);
-                BitConverter.GetBytes((ushort)10002).CopyTo(frame, 6);
+                BitConverter.GetBytes((ushort)MessageType.HEART_BEAT).CopyTo(frame, 6);
                 foreach (int[] part in new[] { new[] { 0, 1 }, new[] { 1, 2 }, new[] { 3, 13 } })
                 {
                     peer.GetStream().Write(frame, part[0], part[1]);
