@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Zaltetec.Monitoring.Utility;
-using Zaltetec.Monitoring;
 using System.IO;
 
 namespace Zaltetec.Monitoring.Client

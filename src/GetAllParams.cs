@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Zaltetec.Monitoring.Utility;
-using Zaltetec.Monitoring.Client;
 using System.IO;
 
 namespace Zaltetec.Monitoring.Client

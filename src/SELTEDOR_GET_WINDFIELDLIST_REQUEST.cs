@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Zaltetec.Monitoring.Utility;
-using Zaltetec.Monitoring.Client;
 
 namespace Zaltetec.Monitoring.Client
 {

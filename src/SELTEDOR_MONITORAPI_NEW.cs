@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
-using System.Net.Sockets;
-using System.IO.Pipes;
 using Zaltetec.Monitoring.Utility;
-using System.Runtime.Serialization.Formatters.Binary;
 
 namespace Zaltetec.Monitoring.Client
 {

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using System.Net.Sockets;
-using System.IO.Pipes;
 using Zaltetec.Monitoring.Utility;
-using System.Runtime.Serialization.Formatters.Binary;
 
 namespace Zaltetec.Monitoring.Client
 {

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Text;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
-using System.IO.Pipes;
 using Zaltetec.Monitoring.Utility;
 
 namespace Zaltetec.Monitoring.Client
